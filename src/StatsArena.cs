@@ -1,0 +1,4 @@
+public class StatsArena
+{
+    public int waveLevel;
+}
