@@ -1,0 +1,60 @@
+// Stand-in for Unity Ads (UnityEngine.Advertisements), an ad service that is not rebuilt: after
+// Initialize a video is ready once it has loaded (one second), Show records the placement, and the
+// video is watched to its end a second later.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine.Advertisements
+{
+    public enum ShowResult { Failed, Skipped, Finished }
+
+    public class ShowOptions
+    {
+        public Action<ShowResult> resultCallback { get; set; }
+    }
+
+    public static class Advertisement
+    {
+        static float readyAt = float.PositiveInfinity;
+        static bool showing;
+
+        /// <summary>The placements shown, in order.</summary>
+        public static readonly List<string> Shown = new List<string>();
+        public static bool isInitialized { get; private set; }
+
+        public static void Initialize(string gameId, bool testMode = false)
+        {
+            if (isInitialized)
+                return;
+            isInitialized = true;
+            readyAt = Time.realtimeSinceStartup + 1;
+        }
+
+        public static bool IsReady(string placementId = null) => isInitialized && !showing && Time.realtimeSinceStartup >= readyAt;
+
+        public static void Show(string placementId, ShowOptions options)
+        {
+            if (!IsReady(placementId))
+            {
+                options?.resultCallback?.Invoke(ShowResult.Failed);
+                return;
+            }
+            Shown.Add(placementId);
+            showing = true;
+            Engine.Later(1, () =>
+            {
+                showing = false;
+                readyAt = Time.realtimeSinceStartup + 1;
+                options?.resultCallback?.Invoke(ShowResult.Finished);
+            });
+        }
+
+        /// <summary>Back to a fresh install: not initialized, nothing shown.</summary>
+        public static void Reset()
+        {
+            isInitialized = showing = false;
+            readyAt = float.PositiveInfinity;
+            Shown.Clear();
+        }
+    }
+}

@@ -1,0 +1,187 @@
+// Stand-in for Unity's UI (UnityEngine.UI): Graphic, Image, RawImage, Text, and the selectables
+// Button, Toggle, Slider and Scrollbar with their events. Text changes go to the engine's log.
+using System;
+using System.Linq;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+namespace UnityEngine.UI
+{
+    public abstract class Graphic : UIBehaviour
+    {
+        public virtual Color color { get; set; } = Color.white;
+        public bool raycastTarget { get; set; } = true;
+        public RectTransform rectTransform => (RectTransform)transform;
+
+        /// <summary>A text's new value, which the engine's log shows when it changes.</summary>
+        internal void ChangeText(ref string text, string value)
+        {
+            if (value == text)
+                return;
+            text = value;
+            Engine.TextChanged(this, value);
+        }
+    }
+
+    public abstract class MaskableGraphic : Graphic { }
+
+    public class Image : MaskableGraphic
+    {
+        public enum Type { Simple, Sliced, Tiled, Filled }
+
+        float fill = 1;
+
+        public Sprite sprite { get; set; }
+        public Sprite overrideSprite { get => sprite; set => sprite = value; }
+        public Type type { get; set; }
+        public bool preserveAspect { get; set; }
+
+        public float fillAmount
+        {
+            get => fill;
+            set => fill = Mathf.Clamp01(value);
+        }
+    }
+
+    public class RawImage : MaskableGraphic
+    {
+        public Texture texture { get; set; }
+    }
+
+    public class Text : MaskableGraphic
+    {
+        string value = string.Empty;
+
+        public int fontSize { get; set; } = 14;
+
+        public virtual string text
+        {
+            get => value;
+            set => ChangeText(ref this.value, value);
+        }
+    }
+
+    [Serializable]
+    public struct SpriteState
+    {
+        public Sprite highlightedSprite { get; set; }
+        public Sprite pressedSprite { get; set; }
+        public Sprite disabledSprite { get; set; }
+    }
+
+    public class Selectable : UIBehaviour
+    {
+        public enum Transition { None, ColorTint, SpriteSwap, Animation }
+
+        public bool interactable { get; set; } = true;
+        public Graphic targetGraphic { get; set; }
+        public Transition transition { get; set; } = Transition.ColorTint;
+        public SpriteState spriteState { get; set; }
+        public Image image
+        {
+            get => targetGraphic as Image ?? GetComponent<Image>();
+            set => targetGraphic = value;
+        }
+
+        /// <summary>Interactable, and no canvas group above it blocks input.</summary>
+        public bool IsInteractable()
+        {
+            if (!interactable || !isActiveAndEnabled)
+                return false;
+            for (Transform t = transform; t != null; t = t.parent)
+            {
+                CanvasGroup g = t.gameObject.components.OfType<CanvasGroup>().FirstOrDefault();
+                if (g != null && g.enabled)
+                {
+                    if (!g.interactable || !g.blocksRaycasts)
+                        return false;
+                    if (g.ignoreParentGroups)
+                        break;
+                }
+            }
+            return true;
+        }
+    }
+
+    public class Button : Selectable
+    {
+        [Serializable]
+        public class ButtonClickedEvent : UnityEvent { }
+
+        public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
+    }
+
+    public class Toggle : Selectable
+    {
+        [Serializable]
+        public class ToggleEvent : UnityEvent<bool> { }
+
+        bool on = true;
+
+        public ToggleEvent onValueChanged { get; set; } = new ToggleEvent();
+
+        public bool isOn
+        {
+            get => on;
+            set
+            {
+                if (value == on)
+                    return;
+                on = value;
+                onValueChanged.Invoke(value);
+            }
+        }
+    }
+
+    public class Slider : Selectable
+    {
+        [Serializable]
+        public class SliderEvent : UnityEvent<float> { }
+
+        float current;
+
+        public SliderEvent onValueChanged { get; set; } = new SliderEvent();
+        public float minValue { get; set; }
+        public float maxValue { get; set; } = 1;
+        public bool wholeNumbers { get; set; }
+
+        public float value
+        {
+            get => current;
+            set
+            {
+                float v = Mathf.Clamp(value, minValue, maxValue);
+                if (wholeNumbers)
+                    v = Mathf.Round(v);
+                if (v == current)
+                    return;
+                current = v;
+                onValueChanged.Invoke(v);
+            }
+        }
+    }
+
+    public class Scrollbar : Selectable
+    {
+        [Serializable]
+        public class ScrollEvent : UnityEvent<float> { }
+
+        float current;
+
+        public ScrollEvent onValueChanged { get; set; } = new ScrollEvent();
+        public float size { get; set; } = 0.2f;
+
+        public float value
+        {
+            get => current;
+            set
+            {
+                float v = Mathf.Clamp01(value);
+                if (v == current)
+                    return;
+                current = v;
+                onValueChanged.Invoke(v);
+            }
+        }
+    }
+}

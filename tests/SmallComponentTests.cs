@@ -1,0 +1,101 @@
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class SmallComponentTests
+{
+    [Theory]
+    [InlineData(512, 2, 2, 0)]
+    [InlineData(1024, 4, 1, 8)]
+    [InlineData(2048, 8, 0, 8)]
+    public void J36_DeviceSettingPicksTexturesAndAntiAliasingByMemoryAndCores(int memory, int cores, int textureLimit, int antiAliasing)
+    {
+        SystemInfo.systemMemorySize = memory;
+        SystemInfo.processorCount = cores;
+        World.Start(0);
+        Engine.Frame();
+        Assert.Equal(textureLimit, QualitySettings.masterTextureLimit);
+        Assert.Equal(antiAliasing, QualitySettings.antiAliasing);
+    }
+
+    [Fact]
+    public void J36_LoadingIconSpins125DegreesASecond()
+    {
+        World.Start(2);
+        Transform icon = Engine.Find("LoadingIcon").transform;
+        Engine.Run(0.2f);
+        Assert.Equal(360 - 25, icon.localEulerAngles.z, 1);
+    }
+
+    [Fact]
+    public void J36_FpsCounterShowsFramesPerRealSecond()
+    {
+        TextMeshProUGUI text = null;
+        World.StartWith(() =>
+        {
+            text = Game.Add<TextMeshProUGUI>(Game.Obj("FPS"));
+            Game.Add<CustomFPSCounter>(Game.Obj("Counter"), new { fpsText = text, forceFPSLimit = true, forcedLimit = 30 });
+        });
+        Time.timeScale = 0.5f;
+        Engine.Run(4.1f);
+        Assert.Equal("60", text.text);
+        Assert.Equal(30, Application.targetFrameRate);
+    }
+
+    [Fact]
+    public void J36_CameraLayerFixSetsTheCullingMask()
+    {
+        Camera camera = null;
+        World.StartWith(() =>
+        {
+            GameObject go = Game.Obj("WeaponCamera");
+            camera = go.AddComponent<Camera>();
+            Game.Add<FPSCameraLayerFix>(go, new { layers = (LayerMask)(1 << 8) });
+        });
+        Engine.Frame();
+        Assert.Equal(1 << 8, camera.cullingMask);
+    }
+
+    [Fact]
+    public void J36_FreeGoldButtonSwapsItsTwoObjectsEveryOneAndAHalfSeconds()
+    {
+        GameObject first = null, second = null;
+        World.StartWith(() =>
+        {
+            first = Game.Obj("Gold1", null, false);
+            second = Game.Obj("Gold2");
+            Game.Add<FreeGoldButtonAnim>(Game.Obj("FreeGold"), new { go1 = first, go2 = second });
+        });
+        Assert.True(first.activeSelf && !second.activeSelf);
+        Engine.Run(1.45f);
+        Assert.True(first.activeSelf);
+        Engine.Run(0.1f);
+        Assert.True(!first.activeSelf && second.activeSelf);
+        Engine.Run(1.55f);
+        Assert.True(first.activeSelf && !second.activeSelf);
+    }
+
+    [Fact]
+    public void J36_FlareAlphaMovesBetweenItsLimits()
+    {
+        Image image = null;
+        World.StartWith(() =>
+        {
+            GameObject go = Game.Obj("Flare");
+            image = go.AddComponent<Image>();
+            Game.Add<TestFlare>(go, new { upLimit = 100f, downLimit = 50f, increaseAmount = 100f });
+        });
+        Engine.Run(0.5f);
+        Assert.Equal(50 / 255f, image.color.a, 2);
+        float low = 1, high = 0;
+        for (int i = 0; i < 180; i++)
+        {
+            Engine.Frame();
+            low = Mathf.Min(low, image.color.a);
+            high = Mathf.Max(high, image.color.a);
+        }
+        Assert.Equal(100 / 255f, high, 4);
+        Assert.Equal(50 / 255f, low, 4);
+    }
+}
