@@ -441,7 +441,7 @@ public class Authorization : MonoBehaviour
 
                 for (int i = 0; i < 22; i++)
                 {
-                    ES2.Save(0, "weapon" + i.ToString() + "Notification");
+                    ES2.Save(0, "weapon" + i.ToString() + "notification");
                 }
 
                 SceneLoader.OpenScene("MainMenu_test");

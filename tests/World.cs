@@ -1,6 +1,7 @@
-// The tests' start: a fresh world, save folder and seed, with the example's scene list.
+// The tests' start: a fresh world, save folder, backend and seed, with the example's scene list.
 using System;
 using System.IO;
+using GameSparks.Core;
 using UnityEngine;
 using Xunit;
 
@@ -8,12 +9,19 @@ using Xunit;
 
 public static class World
 {
-    /// <summary>Opens a scene of the build in a fresh world.</summary>
+    /// <summary>Opens a scene of the build in a fresh world, online, as a new install.</summary>
     public static void Start(int buildIndex, int seed = 1)
     {
         Engine.Reset();
         Engine.Log = null;
         Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "zombie-tests", Guid.NewGuid().ToString("N"));
+        Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+        GSBackend.Reset();
+        UnityEngine.Advertisements.Advertisement.Reset();
+        ChartboostSDK.Chartboost.Reset();
+        AdvertisementManager.VideoActive = false;
+        H.NoAds = false;
+        H.EConnectionType = H.ConnectionTypes.offline;
         UnityEngine.Random.InitState(seed);
         Game.Install();
         Engine.LoadScene(buildIndex);
@@ -27,7 +35,17 @@ public static class World
         Engine.LoadScene(Engine.Scenes.Count - 1);
     }
 
+    /// <summary>Steps frames until the scene opens; false if it has not within the time.</summary>
+    public static bool RunUntilScene(string name, float seconds = 5)
+    {
+        for (int i = 0; i < seconds * 60 && Scene != name; i++)
+            Engine.Frame();
+        return Scene == name;
+    }
+
     public static string Scene => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name;
 
     public static T Get<T>(string nameOrPath) where T : Component => Engine.Find(nameOrPath, true).GetComponent<T>();
+
+    public static string Text(string nameOrPath) => Get<TMPro.TMP_Text>(nameOrPath).text;
 }

@@ -1,6 +1,6 @@
 // Stand-in for Unity Ads (UnityEngine.Advertisements), an ad service that is not rebuilt: after
-// Initialize a video is ready once it has loaded (one second), Show records the placement, and the
-// video is watched to its end a second later.
+// Initialize a video is ready once it has loaded (one second), and Show records the placement and
+// plays the video to its end; the next one loads in a second.
 using System;
 using System.Collections.Generic;
 
@@ -16,7 +16,6 @@ namespace UnityEngine.Advertisements
     public static class Advertisement
     {
         static float readyAt = float.PositiveInfinity;
-        static bool showing;
 
         /// <summary>The placements shown, in order.</summary>
         public static readonly List<string> Shown = new List<string>();
@@ -30,7 +29,7 @@ namespace UnityEngine.Advertisements
             readyAt = Time.realtimeSinceStartup + 1;
         }
 
-        public static bool IsReady(string placementId = null) => isInitialized && !showing && Time.realtimeSinceStartup >= readyAt;
+        public static bool IsReady(string placementId = null) => isInitialized && Time.realtimeSinceStartup >= readyAt;
 
         public static void Show(string placementId, ShowOptions options)
         {
@@ -40,19 +39,14 @@ namespace UnityEngine.Advertisements
                 return;
             }
             Shown.Add(placementId);
-            showing = true;
-            Engine.Later(1, () =>
-            {
-                showing = false;
-                readyAt = Time.realtimeSinceStartup + 1;
-                options?.resultCallback?.Invoke(ShowResult.Finished);
-            });
+            readyAt = Time.realtimeSinceStartup + 1;
+            options?.resultCallback?.Invoke(ShowResult.Finished);
         }
 
         /// <summary>Back to a fresh install: not initialized, nothing shown.</summary>
         public static void Reset()
         {
-            isInitialized = showing = false;
+            isInitialized = false;
             readyAt = float.PositiveInfinity;
             Shown.Clear();
         }

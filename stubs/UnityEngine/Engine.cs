@@ -64,7 +64,6 @@ namespace UnityEngine
         static int pendingScene = -1;
         static (AsyncOperation op, int index)? pendingAsync;
         static float fixedTime;
-        static readonly List<(float at, Action action)> later = new List<(float, Action)>();
 
         public static void AddScene(string name, Action build) => Scenes.Add(new SceneDef { Name = name, Build = build });
 
@@ -79,7 +78,6 @@ namespace UnityEngine
             coroutines.Clear();
             invokes.Clear();
             destroyQueue.Clear();
-            later.Clear();
             pendingAwake.Clear();
             keyQueue.Clear();
             keysDown.Clear();
@@ -132,12 +130,6 @@ namespace UnityEngine
                 if (t is Behaviour b ? b.isActiveAndEnabled : ((Component)t).gameObject.activeInHierarchy)
                     t.Tick();
             RunInvokes();
-            foreach (var entry in later.ToArray())
-                if (entry.at <= Time.realtimeSinceStartup)
-                {
-                    later.Remove(entry);
-                    Guard(entry.action);
-                }
             foreach (Coroutine c in coroutines.ToArray())
                 if (!c.done && c.waitUntil != null && c.waitUntil())
                 {
@@ -333,6 +325,11 @@ namespace UnityEngine
         {
             if (building || go.isAsset)
                 return;
+            // A text that comes into view shows what it holds, as the renderer would draw it.
+            if (nowActive)
+                foreach (Graphic g in Reached(go.transform).OfType<Graphic>().ToArray())
+                    if (!string.IsNullOrEmpty(g.shownText) && g.enabled)
+                        TextChanged(g, g.shownText);
             foreach (MonoBehaviour mb in Reached(go.transform).ToArray())
             {
                 if (nowActive)
@@ -366,9 +363,6 @@ namespace UnityEngine
             else
                 Deactivate(mb);
         }
-
-        /// <summary>A service of the engine's answers after this many seconds of real time.</summary>
-        internal static void Later(float seconds, Action action) => later.Add((Time.realtimeSinceStartup + seconds, action));
 
         internal static void QueueDestroy(Object obj, float delay) => destroyQueue.Add((obj, Time.time + delay));
 

@@ -10,6 +10,8 @@ namespace TMPro
         string value = string.Empty;
 
         public float fontSize { get; set; } = 36;
+        public bool autoSizeTextContainer { get; set; }
+        internal override string shownText => value;
 
         public virtual string text
         {

@@ -13,6 +13,9 @@ namespace UnityEngine.UI
         public bool raycastTarget { get; set; } = true;
         public RectTransform rectTransform => (RectTransform)transform;
 
+        /// <summary>The text this graphic draws, if it draws one.</summary>
+        internal virtual string shownText => null;
+
         /// <summary>A text's new value, which the engine's log shows when it changes.</summary>
         internal void ChangeText(ref string text, string value)
         {
@@ -53,6 +56,7 @@ namespace UnityEngine.UI
         string value = string.Empty;
 
         public int fontSize { get; set; } = 14;
+        internal override string shownText => value;
 
         public virtual string text
         {
