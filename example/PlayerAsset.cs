@@ -1,7 +1,7 @@
 // The HPlayerScriptableObject asset that HPlayer.db points to, as Unity loads it once for the run:
 // 50 levels and 24 weapons (22 named as the player prefab's weapon children, then the grenade and
-// the knife) with their ammunition, magazines, bullets, blank sprites and unlock levels. HPlayer
-// fills in the balance values.
+// the knife) with their ammunition, magazines, bullets, blank sprites and unlock levels, and a new
+// player's values. HPlayer fills in the balance values.
 using UnityEngine;
 
 public static partial class Game
@@ -16,6 +16,15 @@ public static partial class Game
     {
         var asset = ScriptableObject.CreateInstance<HPlayerScriptableObject>();
         asset.name = "HPlayer";
+        // The player's values as the asset was saved: a new player's.
+        asset.level = 1;
+        asset.xp = 100;
+        asset.money = 25000;
+        asset.gold = 50;
+        asset.grenadeAmount = 5;
+        asset.painkillerAmount = 5;
+        asset.primaryWeapon = 0;
+        asset.secondaryWeapon = 5;
         asset.levels = new HLevel[50];
         for (int i = 0; i < 50; i++)
             asset.levels[i] = new HLevel();

@@ -209,6 +209,7 @@ public class ArmoryManager : MonoBehaviour
 
 							int myNotificationId = SA.Common.Util.IdFactory.NextId;
 							AndroidNotificationBuilder notification = new AndroidNotificationBuilder (myNotificationId, "Weapon", "Weapon is ready!", (int)(H.weaponProcessCountdown [i] / 1000));
+							ES2.Save<int>(myNotificationId, "weapon" + i.ToString() + "notification");
 
 							AndroidNotificationManager.Instance.ScheduleLocalNotification (notification);
 
@@ -308,6 +309,7 @@ public class ArmoryManager : MonoBehaviour
 
 							int myNotificationId = SA.Common.Util.IdFactory.NextId;
 							AndroidNotificationBuilder notification = new AndroidNotificationBuilder (myNotificationId, "Weapon", "Weapon is ready!", (int)(H.weaponProcessCountdown [weaponIndex] / 1000));
+							ES2.Save<int>(myNotificationId, "weapon" + weaponIndex.ToString() + "notification");
 
 							AndroidNotificationManager.Instance.ScheduleLocalNotification (notification);
 

@@ -430,7 +430,7 @@ public class Authorization : MonoBehaviour
                 ES2.Save(5, "pAmount");
 
                 ES2.Save(0, "pPrimary");
-                ES2.Save(1, "pSecondary");
+                ES2.Save(5, "pSecondary");
 
                 ES2.Save(0, "pXPBoost");
                 ES2.Save(0, "pMoneyBoost");

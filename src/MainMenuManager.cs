@@ -913,8 +913,8 @@ public class MainMenuManager : MonoBehaviour
 
     void InitControlTogglesAndSlider() {
         // Listeners are attached before the saved values are applied, so applying them saves
-        // again. The last toggle change fires last, so the stored keys end up matching the final
-        // toggle state.
+        // again. Both keys are read before any toggle changes, so those saves cannot change what
+        // is restored, and the last change leaves the stored keys matching the final toggle state.
         leftHandToggle.onValueChanged.AddListener(delegate (bool val) {
             SetControlType();
         });
@@ -939,10 +939,11 @@ public class MainMenuManager : MonoBehaviour
             ES2.Save<int>(1, "RightSide");
         }
 
+        bool rightSide = ES2.Load<int>("RightSide") == 1;
         if (ES2.Load<int>("AutoFire") == 1) {
             autoFireToggle.isOn = true;
             manualFireToggle.isOn = false;
-            if (ES2.Load<int>("RightSide") == 1) {
+            if (rightSide) {
                 rightHandToggle.isOn = true;
                 leftHandToggle.isOn = false;
             } else {
@@ -952,7 +953,7 @@ public class MainMenuManager : MonoBehaviour
         } else {
             autoFireToggle.isOn = false;
             manualFireToggle.isOn = true;
-            if (ES2.Load<int>("RightSide") == 1) {
+            if (rightSide) {
                 rightHandToggle.isOn = true;
                 leftHandToggle.isOn = false;
             } else {
@@ -1022,7 +1023,7 @@ public class MainMenuManager : MonoBehaviour
             MusicValue = 5;
 
         // Values are set before the listeners are attached, so these assignments do not call the
-        // handlers. The handlers only update the statics and save nothing.
+        // handlers. The handlers update the statics and save the new volume.
         masterSlider.value = MasterValue;
         soundSlider.value = SoundValue;
         voiceSlider.value = VoiceValue;
@@ -1044,14 +1045,18 @@ public class MainMenuManager : MonoBehaviour
 
     public void OnSliderMaster(float val) {
         MasterValue = val;
+        ES2.Save<float>(val, "AudioMaster");
     }
     public void OnSliderSound(float val) {
         SoundValue = val;
+        ES2.Save<float>(val, "AudioSound");
     }
     public void OnSliderVoice(float val) {
         VoiceValue = val;
+        ES2.Save<float>(val, "AudioVoice");
     }
     public void OnSliderMusic(float val) {
         MusicValue = val;
+        ES2.Save<float>(val, "AudioMusic");
     }
 }

@@ -58,19 +58,15 @@ public class SmallComponentTests
     }
 
     [Fact]
-    public void J36_FreeGoldButtonSwapsItsTwoObjectsEveryOneAndAHalfSeconds()
+    public void J36_FreeGoldButtonBlinksEveryOneAndAHalfSeconds()
     {
-        GameObject first = null, second = null;
-        World.StartWith(() =>
-        {
-            first = Game.Obj("Gold1", null, false);
-            second = Game.Obj("Gold2");
-            Game.Add<FreeGoldButtonAnim>(Game.Obj("FreeGold"), new { go1 = first, go2 = second });
-        });
+        World.OpenMenu();
+        Assert.True(World.Active("FreeGold"));
+        GameObject first = Engine.Find("Blink1", true), second = Engine.Find("Blink2", true);
         Assert.True(first.activeSelf && !second.activeSelf);
-        Engine.Run(1.45f);
+        Engine.Run(1.4f);
         Assert.True(first.activeSelf);
-        Engine.Run(0.1f);
+        Engine.Run(0.15f);
         Assert.True(!first.activeSelf && second.activeSelf);
         Engine.Run(1.55f);
         Assert.True(first.activeSelf && !second.activeSelf);

@@ -67,10 +67,10 @@ public class StartScreenTests
         Assert.Equal(1, ES2.Load<int>("weapon5Level"));
         Assert.Equal(0, ES2.Load<int>("weapon6Level"));
         Assert.True(ES2.Exists("weapon21notification"));
-        Assert.Equal(1, ES2.Load<int>("pSecondary"));
+        Assert.Equal(5, ES2.Load<int>("pSecondary"));
         Assert.Equal(25000, H.D.money);
         Assert.Equal(25000L, GSBackend.Record["pMoney"]);
-        Assert.Equal(1L, GSBackend.Record["pSecondary"]);
+        Assert.Equal(5L, GSBackend.Record["pSecondary"]);
         Assert.Equal(1L, GSBackend.Record["weapon0Level"]);
     }
 
@@ -86,7 +86,7 @@ public class StartScreenTests
         };
         for (int i = 0; i < 22; i++)
         {
-            record[$"weapon{i}Level"] = (long)(i % 4);
+            record[$"weapon{i}Level"] = (long)(i % 3);
             record[$"w{i}IsInProcess"] = i == 3 ? 1L : 0L;
             record[$"w{i}StartTime"] = i == 3 ? 123456L : 0L;
         }
@@ -96,7 +96,7 @@ public class StartScreenTests
         Assert.Equal(7, H.D.level);
         Assert.Equal(4321, H.D.money);
         Assert.Equal(5, H.D.primaryWeapon);
-        Assert.Equal(2, H.D.weapons[6].currentLevel);
+        Assert.Equal(2, H.D.weapons[5].currentLevel);
         Assert.True(H.D.weapons[3].isInProcess);
         Assert.False(H.D.weapons[4].isInProcess);
         Assert.Equal(123456L, H.D.weapons[3].processStartTime);

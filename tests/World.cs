@@ -43,6 +43,27 @@ public static class World
         return Scene == name;
     }
 
+    /// <summary>From the start screen into the main menu, signed in as a new player.</summary>
+    public static void OpenMenu()
+    {
+        Start(1);
+        Engine.Run(1.6f);
+        Engine.Click("PlayButton");
+        Assert.True(RunUntilScene("MainMenu_test"));
+        Engine.Frame();
+    }
+
+    /// <summary>Opens the menu again, as coming back to it does.</summary>
+    public static void ReopenMenu()
+    {
+        SceneLoader.OpenScene("MainMenu_test");
+        Engine.Frame();
+        Assert.True(RunUntilScene("MainMenu_test"));
+        Engine.Frame();
+    }
+
+    public static bool Active(string nameOrPath) => Engine.Find(nameOrPath, true).activeInHierarchy;
+
     public static string Scene => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name;
 
     public static T Get<T>(string nameOrPath) where T : Component => Engine.Find(nameOrPath, true).GetComponent<T>();

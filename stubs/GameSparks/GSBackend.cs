@@ -43,7 +43,14 @@ namespace GameSparks.Core
                 Action[] due = answers.ToArray();
                 answers.Clear();
                 foreach (Action a in due)
-                    a();
+                    try
+                    {
+                        a();
+                    }
+                    catch (Exception e)
+                    {
+                        Engine.Report(e);
+                    }
             }
         }
 
@@ -135,7 +142,7 @@ namespace GameSparks.Core
             Record = new Dictionary<string, object>
             {
                 ["pLevel"] = 1L, ["pXP"] = 100L, ["pMoney"] = 25000L, ["pGold"] = 50L, ["gAmount"] = 5L, ["pAmount"] = 5L,
-                ["pPrimary"] = 0L, ["pSecondary"] = 1L, ["pXPBoost"] = 0L, ["pMoneyBoost"] = 0L, ["NoAds"] = 0L
+                ["pPrimary"] = 0L, ["pSecondary"] = 5L, ["pXPBoost"] = 0L, ["pMoneyBoost"] = 0L, ["NoAds"] = 0L
             };
             for (int i = 0; i < Weapons; i++)
             {

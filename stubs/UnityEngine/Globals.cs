@@ -78,8 +78,8 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int width { get; private set; } = 1280;
-        public static int height { get; private set; } = 720;
+        public static int width { get; private set; } = 1920;
+        public static int height { get; private set; } = 1080;
         public static bool fullScreen { get; set; } = true;
         public static int sleepTimeout { get; set; }
 

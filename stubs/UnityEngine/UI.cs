@@ -121,9 +121,22 @@ namespace UnityEngine.UI
         public class ToggleEvent : UnityEvent<bool> { }
 
         bool on = true;
+        ToggleGroup toggleGroup;
 
         public ToggleEvent onValueChanged { get; set; } = new ToggleEvent();
 
+        public ToggleGroup group
+        {
+            get => toggleGroup;
+            set
+            {
+                toggleGroup?.toggles.Remove(this);
+                toggleGroup = value;
+                toggleGroup?.toggles.Add(this);
+            }
+        }
+
+        /// <summary>In a group, turning one on turns the others off, and the last one on stays on.</summary>
         public bool isOn
         {
             get => on;
@@ -131,10 +144,23 @@ namespace UnityEngine.UI
             {
                 if (value == on)
                     return;
+                if (!value && toggleGroup != null && !toggleGroup.allowSwitchOff && !toggleGroup.toggles.Exists(t => t != this && t.on))
+                    return;
                 on = value;
+                if (value && toggleGroup != null)
+                    foreach (Toggle other in toggleGroup.toggles.ToArray())
+                        if (other != this)
+                            other.isOn = false;
                 onValueChanged.Invoke(value);
             }
         }
+    }
+
+    public class ToggleGroup : UIBehaviour
+    {
+        internal readonly System.Collections.Generic.List<Toggle> toggles = new System.Collections.Generic.List<Toggle>();
+
+        public bool allowSwitchOff { get; set; }
     }
 
     public class Slider : Selectable
