@@ -130,10 +130,10 @@ public class MainMenuTests
         H.D.secondaryWeapon = 0;
         World.ReopenMenu();
         Engine.Run(1.0f);
-        int shown = int.Parse(World.Text("TopBar/Money"));
+        int shown = int.Parse(World.Text("MoneyGroup/Money"));
         Assert.InRange(shown, 25001, 25299);
         Engine.Run(1.0f);
-        Assert.Equal("25300", World.Text("TopBar/Money"));
+        Assert.Equal("25300", World.Text("MoneyGroup/Money"));
         Assert.Equal(25300, H.D.money);
         Assert.Equal(25300L, GSBackend.Record["pMoney"]);
         Assert.Equal(25300, ES2.Load<int>("pMoney"));
@@ -162,7 +162,7 @@ public class MainMenuTests
         Engine.Click("PlayButton");
         Assert.True(World.RunUntilScene("MainMenu_test"));
         Engine.Frame();
-        Assert.False(World.Active("MenuBar/Shop"));
+        Assert.False(World.Active("TopBar/Shop"));
         Assert.False(World.Active("BuySection"));
         Assert.True(World.Active("Online"));
         GSBackend.Reachable = true;

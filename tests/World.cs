@@ -20,7 +20,10 @@ public static class World
         UnityEngine.Advertisements.Advertisement.Reset();
         ChartboostSDK.Chartboost.Reset();
         AdvertisementManager.VideoActive = false;
+        UnityEngine.Purchasing.Store.Pays = false;
+        UnityEngine.Purchasing.Store.Asked.Clear();
         H.NoAds = false;
+        H.XPBoost = H.MoneyBoost = 0;
         H.EConnectionType = H.ConnectionTypes.offline;
         UnityEngine.Random.InitState(seed);
         Game.Install();

@@ -1,5 +1,5 @@
-// Build index 1: the start screen. HPlayer publishes the balance asset, the backend and ad managers
-// start for the session, and Authorization connects and signs the player in.
+// Build index 1: the start screen. HPlayer publishes the balance asset, the backend, ad and shop
+// managers start for the session, and Authorization connects and signs the player in.
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -18,6 +18,10 @@ public static partial class Game
             adColonyAppId = "app",
             adColonyZoneId = "zone"
         });
+
+        GameObject shop = Obj("ShopManager");
+        Add<ShopButtons>(shop);
+        Add<ShopManager>(shop);
 
         GameObject canvas = Obj("Canvas");
         GameObject play = Obj("PlayButton", canvas);

@@ -12,29 +12,37 @@ public static partial class Game
         GameObject managers = Obj("MenuManagers");
         MainMenuManager mm = managers.AddComponent<MainMenuManager>();
         ArmoryManager am = managers.AddComponent<ArmoryManager>();
+        // Canvas child 0 holds the top bar (child 0, with the money and gold groups at 3 and 4 and
+        // the shop entry at 5), the windows (child 1, with the shop at 5) and the menu bar, the
+        // places ShopButtons walks to.
         GameObject canvas = Obj("Canvas");
-
-        // Top bar and menu bar.
-        GameObject top = Obj("TopBar", canvas);
-        TextMeshProUGUI levelText = Tmp("Level", top), moneyText = Tmp("Money", top), goldText = Tmp("Gold", top);
+        GameObject menu = Obj("Menu", canvas);
+        GameObject top = Obj("TopBar", menu);
+        GameObject windows = Obj("Windows", menu);
+        GameObject bar = Obj("MenuBar", menu);
+        TextMeshProUGUI levelText = Tmp("Level", top);
         Image rank = Img("Rank", top);
         RectTransform xpBar = Rect("XPBar", top);
-        GameObject moneyPlus = Btn("MoneyPlus", top, am, "PlusMoney").gameObject;
-        GameObject goldPlus = Btn("GoldPlus", top, am, "PlusGold").gameObject;
+        GameObject moneyGroup = Obj("MoneyGroup", top), goldGroup = Obj("GoldGroup", top);
+        TextMeshProUGUI moneyText = Tmp("Money", moneyGroup);
+        Img("Icon", moneyGroup);
+        GameObject moneyPlus = Btn("MoneyPlus", moneyGroup, am, "PlusMoney").gameObject;
+        TextMeshProUGUI goldText = Tmp("Gold", goldGroup);
+        Img("Icon", goldGroup);
+        GameObject goldPlus = Btn("GoldPlus", goldGroup, am, "PlusGold").gameObject;
+        GameObject shop = Btn("Shop", top, mm, "BTN_Shop").gameObject;
         GameObject freeGold = Btn("FreeGold", top, mm, "BTN_FreeGold").gameObject;
         Add<FreeGoldButtonAnim>(freeGold, new { go1 = Obj("Blink1", freeGold), go2 = Obj("Blink2", freeGold) });
         GameObject online = Btn("Online", top, mm, "BTN_Online").gameObject;
         GameObject back = Btn("Back", top, mm, "BTN_BackMenu").gameObject;
         GameObject quit = Btn("Quit", top, mm, "SetQuitModal", true).gameObject;
-        GameObject bar = Obj("MenuBar", canvas);
         Btn("Armory", bar, mm, "BTN_Armory");
-        GameObject shop = Btn("Shop", bar, mm, "BTN_Shop").gameObject;
         Btn("Settings", bar, mm, "BTN_Settings");
         Btn("Profile", bar, mm, "BTN_Profile");
         Btn("Achievements", bar, mm, "BTN_Achievements");
 
         // Missions: types, maps and the select modal (child 1 holds easy, normal and hard).
-        GameObject missions = Obj("Missions", canvas);
+        GameObject missions = Obj("Missions", windows);
         GameObject types = Obj("MissionTypes", missions);
         string[] typeNames = { "Assault", "Defend", "Supply", "Power", "Destroy", "Arena" };
         for (int i = 0; i < typeNames.Length; i++)
@@ -55,7 +63,10 @@ public static partial class Game
         Btn("Play", select, mm, "BTN_Play");
 
         // Settings: control and audio tabs.
-        GameObject settings = Obj("SettingsWindow", canvas);
+        GameObject armory = Obj("ArmoryWindow", windows);
+        GameObject settings = Obj("SettingsWindow", windows);
+        GameObject profile = Obj("ProfileWindow", windows);
+        GameObject achievements = Obj("AchievementsWindow", windows);
         Image controlsTab = Btn("ControlsTab", settings, mm, "Settings_Controls").image;
         Image audioTab = Btn("AudioTab", settings, mm, "Settings_Audio").image;
         GameObject controls = Obj("Controls", settings), audio = Obj("Audio", settings);
@@ -64,7 +75,6 @@ public static partial class Game
         Slider Sld(string name, GameObject parent, float min, float max) => Add<Slider>(Obj(name, parent), new { minValue = min, maxValue = max });
 
         // Armory.
-        GameObject armory = Obj("ArmoryWindow", canvas);
         GameObject tabs = Obj("Tabs", armory), lists = Obj("Lists", armory);
         var tabImages = new Image[4];
         var listParents = new Transform[4];
@@ -114,12 +124,26 @@ public static partial class Game
         Btn("Close", toShop, am, "BTN_ToShopClose");
         Btn("ToShop", toShop);
 
-        // Shop windows (their purchase buttons come with the shop).
-        GameObject shopWindow = Obj("ShopWindow", canvas);
+        // The shop: the featured page (its buy button and bought mark, the page buttons, restore),
+        // the money packs, the gold packs, and the boosts (four buy buttons, then their bought marks).
+        GameObject shopWindow = Obj("ShopWindow", windows);
         GameObject shopMain = Obj("ShopMain", shopWindow);
+        PriceTag(Btn("FeaturedBuy", shopMain), 2);
+        Obj("FeaturedBought", shopMain, false);
         Btn("ShopMoney", shopMain, mm, "BTN_ShopMoney");
         Btn("ShopGold", shopMain, mm, "BTN_ShopGold");
         Btn("ShopItems", shopMain, mm, "BTN_ShopItems");
+        Btn("RestorePurchases", shopMain);
+        GameObject moneyPage = Obj("ShopMoneyPage", shopWindow), goldPage = Obj("ShopGoldPage", shopWindow), itemsPage = Obj("ShopItemsPage", shopWindow);
+        for (int i = 1; i <= 4; i++)
+        {
+            PriceTag(Btn("M" + i, moneyPage), 3);
+            PriceTag(Btn("G" + i, goldPage), 3);
+        }
+        foreach (string item in new[] { "XPBoost", "MoneyBoost", "NoAds", "NoWait" })
+            PriceTag(Btn(item + "Buy", itemsPage), 2);
+        foreach (string item in new[] { "XPBoost", "MoneyBoost", "NoAds", "NoWait" })
+            Obj(item + "Bought", itemsPage, false);
 
         GameObject quitModal = Obj("QuitModal", canvas);
         Tmp("Question", quitModal, "QUIT GAME?");
@@ -186,13 +210,13 @@ public static partial class Game
             w_maps = maps,
             w_armory = armory,
             w_settings = settings,
-            w_achievements = Obj("AchievementsWindow", canvas),
-            w_profile = Obj("ProfileWindow", canvas),
+            w_achievements = achievements,
+            w_profile = profile,
             w_shop = shopWindow,
             w_shopMain = shopMain,
-            w_shopMoney = Obj("ShopMoneyPage", shopWindow),
-            w_shopGold = Obj("ShopGoldPage", shopWindow),
-            w_shopItem = Obj("ShopItemsPage", shopWindow),
+            w_shopMoney = moneyPage,
+            w_shopGold = goldPage,
+            w_shopItem = itemsPage,
             w_audio = audio,
             w_controls = controls,
             modal_select = select,
@@ -233,5 +257,13 @@ public static partial class Game
             autoFireToggle = Tgl("AutoFire", controls, fire, true),
             manualFireToggle = Tgl("ManualFire", controls, fire, false)
         });
+    }
+
+    /// <summary>A shop button's price label, under the given child of the button.</summary>
+    static void PriceTag(Button button, int child)
+    {
+        for (int i = 0; i < child; i++)
+            Obj("Part" + i, button.gameObject);
+        Add<Text>(Obj("Label", Obj("Price", button.gameObject)));
     }
 }

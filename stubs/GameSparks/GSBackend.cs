@@ -124,6 +124,12 @@ namespace GameSparks.Core
                     return Set(("gAmount", a["Amount"]));
                 case "SetPainkillerInfo":
                     return Set(("pAmount", a["Amount"]));
+                case "SetXPBoost":
+                    return Set(("pXPBoost", a["Value"]));
+                case "SetMoneyBoost":
+                    return Set(("pMoneyBoost", a["Value"]));
+                case "SetNoAds":
+                    return Set(("NoAds", a["Value"]));
                 case "SetPushID":
                     return Set(("PushID", a["Value"]));
                 case "SetWeaponLevel":

@@ -232,6 +232,7 @@ namespace UnityEngine
             foreach (MonoBehaviour mb in pending)
                 if (!mb.destroyed && mb.gameObject.activeInHierarchy)
                     Activate(mb);
+            Guard(SceneManagement.SceneManager.Loaded);
         }
 
         // ---- object lifecycle ----
