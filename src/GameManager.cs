@@ -787,8 +787,8 @@ public class GameManager : MonoBehaviour
     {
         StartCoroutine(SpawnZombie(10));
         yield return new WaitForSeconds(5);
-        // Checked every 5 seconds until the match result is no longer none.
-        while (H.ESuccess == H.SuccessTypes.none)
+        // Checked every 5 seconds until the match result is no longer unknown.
+        while (H.ESuccess == H.SuccessTypes.unknown)
         {
             if (H.zombieAmountInGame < 1)
             {

@@ -49,7 +49,7 @@ public class IndicatorBehavior : MonoBehaviour, IFastPoolItem
 
     void UpdateIndicatorPosition ()
     {
-        if(!UpdateThisBehavior || H.ESuccess != H.SuccessStates.Idle)
+        if(!UpdateThisBehavior || H.ESuccess != H.SuccessTypes.unknown)
         {
             _canvasGroup.alpha = 0f;
             return;

@@ -2841,7 +2841,7 @@ public class InterfaceManager : MonoBehaviour
 	/// The outcome is set before the sequence starts, which stops mission timers, health updates
 	/// and further pausing.
 	/// </summary>
-	public void StartEndGameSequence (bool isSuccess, string failMessage)
+	public void StartEndGameSequence (bool isSuccess, string failMessage = "")
 	{
 		vp_LocalPlayer.EventHandler.GetComponent<PlayerInput> ().AttackStop ();
 

@@ -423,7 +423,7 @@ public class ZombieBehavior : MonoBehaviour,IFastPoolItem{
         if (Vector3.Distance(new Vector3(transform.position.x, 0, transform.position.z), new Vector3(vp_LocalPlayer.Position.x,0,vp_LocalPlayer.Position.z)) <= 2.0f)
         {
 
-            if (H.EGameplayType == H.GameplayType.CAMPAIGN)
+            if (H.EGameplayType == H.GameplayTypes.missions)
             {
                 vp_LocalPlayer.Damage(H.D.levels[H.PlayerLevel].difficulty[H.Difficulty].zombieDamage);
             }

@@ -231,7 +231,7 @@ public class ZombieHealth : MonoBehaviour,IFastPoolItem{
     
     
     public void OnFastInstantiate(){
-        if (H.EGameplayType == H.GameplayType.CAMPAIGN)
+        if (H.EGameplayType == H.GameplayTypes.missions)
         {
             MaxHealth = H.D.levels[H.PlayerLevel].difficulty[H.Difficulty].zombieHealth;
         }

@@ -33,6 +33,9 @@ namespace UnityEngine
         public T GetComponentInChildren<T>() => owner.GetComponentInChildren<T>();
         public T GetComponentInChildren<T>(bool includeInactive) => owner.GetComponentInChildren<T>(includeInactive);
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => owner.GetComponentsInChildren<T>(includeInactive);
+        public T GetComponentInParent<T>() => owner.GetComponentInParent<T>();
+        public void SendMessageUpwards(string methodName, object value, SendMessageOptions options = SendMessageOptions.RequireReceiver) =>
+            owner.SendMessageUpwards(methodName, value, options);
         public void SendMessage(string methodName) => owner.SendMessage(methodName);
         public void SendMessage(string methodName, object value) => owner.SendMessage(methodName, value);
         public void SendMessage(string methodName, object value, SendMessageOptions options) => owner.SendMessage(methodName, value, options);
@@ -52,8 +55,13 @@ namespace UnityEngine
                 enabledValue = value;
                 if (this is MonoBehaviour mb)
                     Engine.EnabledChanged(mb);
+                else if (!value)
+                    Disabled();
             }
         }
+
+        /// <summary>An engine component stops what it was doing when it is switched off.</summary>
+        internal virtual void Disabled() { }
 
         public bool isActiveAndEnabled => enabledValue && gameObject.activeInHierarchy;
     }

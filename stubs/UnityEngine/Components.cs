@@ -9,6 +9,16 @@ namespace UnityEngine
         public int cullingMask { get; set; } = -1;
         public float fieldOfView { get; set; } = 60;
 
+        /// <summary>0..1 across the view, z the distance in front (negative behind).</summary>
+        public Vector3 WorldToViewportPoint(Vector3 position)
+        {
+            Vector3 local = Quaternion.Inverse(transform.rotation) * (position - transform.position);
+            float h = (float)System.Math.Tan(fieldOfView * Mathf.Deg2Rad / 2), aspect = Screen.width / (float)Screen.height;
+            if (System.Math.Abs(local.z) < 1e-6f)
+                return new Vector3(0.5f, 0.5f, 0);
+            return new Vector3((local.x / (local.z * h * aspect) + 1) / 2, (local.y / (local.z * h) + 1) / 2, local.z);
+        }
+
         /// <summary>The first enabled camera tagged MainCamera.</summary>
         public static Camera main => Object.FindObjectsOfType<Camera>().FirstOrDefault(c => c.enabled && c.CompareTag("MainCamera"));
     }

@@ -87,6 +87,7 @@ namespace UnityEngine
             pendingAsync = null;
             activeScene = -1;
             fixedTime = 0;
+            Physics.Reset();
             QuitRequested = false;
             Time.Reset();
         }
@@ -123,7 +124,10 @@ namespace UnityEngine
 
             float fixedStep = Time.fixedDeltaTime;
             for (fixedTime += Time.deltaTime; fixedTime >= fixedStep; fixedTime -= fixedStep)
+            {
                 Message("FixedUpdate");
+                Physics.Step();
+            }
 
             Message("Update");
             foreach (ITicking t in ticking.ToArray())
@@ -260,6 +264,7 @@ namespace UnityEngine
 
         static void Register(Component c, List<MonoBehaviour> mbs)
         {
+            Physics.Add(c);
             if (c is ITicking t)
                 ticking.Add(t);
             if (c is MonoBehaviour mb)
@@ -288,6 +293,7 @@ namespace UnityEngine
                 objects.Remove(t.gameObject);
                 foreach (Component c in t.gameObject.components)
                 {
+                    Physics.Remove(c);
                     if (c is ITicking tick)
                         ticking.Remove(tick);
                     if (c is MonoBehaviour mb)
@@ -331,6 +337,11 @@ namespace UnityEngine
                 foreach (Graphic g in Reached(go.transform).OfType<Graphic>().ToArray())
                     if (!string.IsNullOrEmpty(g.shownText) && g.enabled)
                         TextChanged(g, g.shownText);
+            if (!nowActive)
+                foreach (Transform t in go.transform.Hierarchy())
+                    foreach (Behaviour b in t.gameObject.components.OfType<Behaviour>())
+                        if (!(b is MonoBehaviour))
+                            b.Disabled();
             foreach (MonoBehaviour mb in Reached(go.transform).ToArray())
             {
                 if (nowActive)
@@ -390,6 +401,7 @@ namespace UnityEngine
 
         static void Retire(Component c)
         {
+            Physics.Remove(c);
             if (c is ITicking t)
                 ticking.Remove(t);
             if (c is MonoBehaviour mb)

@@ -76,4 +76,12 @@ namespace UnityEngine.Events
         public void RemoveListener(UnityAction<T0> call) => runtime.Remove(call);
         public void Invoke(T0 arg0) => Fire(new object[] { arg0 });
     }
+
+    [Serializable]
+    public class UnityEvent<T0, T1> : UnityEventBase
+    {
+        public void AddListener(UnityAction<T0, T1> call) => runtime.Add(call);
+        public void RemoveListener(UnityAction<T0, T1> call) => runtime.Remove(call);
+        public void Invoke(T0 arg0, T1 arg1) => Fire(new object[] { arg0, arg1 });
+    }
 }

@@ -110,6 +110,15 @@ namespace UnityEngine
             transform.Hierarchy().Where(t => includeInactive || t.gameObject.activeInHierarchy)
                 .SelectMany(t => t.gameObject.components.OfType<T>()).ToArray();
 
+        public T GetComponentInParent<T>()
+        {
+            for (Transform t = transform; t != null; t = t.parent)
+                foreach (Component c in t.gameObject.components)
+                    if (c is T found)
+                        return found;
+            return default;
+        }
+
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
         public Component AddComponent(Type type)
@@ -140,6 +149,17 @@ namespace UnityEngine
                 received |= Engine.Send(mb, methodName, value);
             if (!received && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError($"SendMessage {methodName} has no receiver on {name}");
+        }
+
+        /// <summary>SendMessage to this object and each of its parents in turn.</summary>
+        public void SendMessageUpwards(string methodName, object value, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+        {
+            bool received = false;
+            for (Transform t = transform; t != null; t = t.parent)
+                foreach (MonoBehaviour mb in t.gameObject.components.OfType<MonoBehaviour>().ToArray())
+                    received |= Engine.Send(mb, methodName, value);
+            if (!received && options == SendMessageOptions.RequireReceiver)
+                Debug.LogError($"SendMessageUpwards {methodName} has no receiver on {name}");
         }
 
         public static GameObject Find(string name) =>
