@@ -172,8 +172,8 @@ public class GameManager : MonoBehaviour
 
     void OnLookSensitivityChanged(float val)
     {
-        // Every slider change is written to the Easy Save key "Sensitivity".
-        ES2.Save(val, "Sensitivity");
+        // Every slider change is written to the Easy Save key "Sensitivity" and sets both aim pads.
+        StaticManager.instance.inputManager.SetAimSensitivity();
     }
 
     void Awake()

@@ -57,7 +57,7 @@ public class H : MonoBehaviour
 
     public static void GameStarted()
     {
-        zombieAmountInGame = 90;
+        zombieAmountInGame = 0;
         statsGameplay = new StatsGameplay();
         statsArena = new StatsArena();
     }

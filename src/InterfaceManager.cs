@@ -924,6 +924,7 @@ public class InterfaceManager : MonoBehaviour
 			RootParentClock.localTimeScale = timeScale;
 			yield return null;
 		}
+		RootParentClock.localTimeScale = timeScale;
 
 		if (callFirstWeapon)
 		{
@@ -939,6 +940,7 @@ public class InterfaceManager : MonoBehaviour
 			RootParentClock.localTimeScale = timeScale;
 			yield return null;
 		}
+		RootParentClock.localTimeScale = timeScale;
 		SetGameInterface (false);
 		ShowPauseMenu ();
 	}
@@ -3285,16 +3287,17 @@ public class InterfaceManager : MonoBehaviour
 
 	/// <summary>
 	/// Setting the toggles fires their listeners, which save the keys again in the same encoding.
-	/// The saved state stays unchanged.
+	/// Both keys are read before any toggle changes, so the saved state stays unchanged.
 	/// </summary>
 	void InitSettings ()
 	{
+		bool rightSide = ES2.Load<int> ("RightSide") == 1;
 		if (ES2.Load<int> ("AutoFire") == 1)
 		{
 			autofireToggle.isOn = true;
 			manualFireToggle.isOn = false;
 
-			if (ES2.Load<int> ("RightSide") == 1)
+			if (rightSide)
 			{
 				rightHandToggle.isOn = true;
 				leftHandToggle.isOn = false;
@@ -3310,7 +3313,7 @@ public class InterfaceManager : MonoBehaviour
 			autofireToggle.isOn = false;
 			manualFireToggle.isOn = true;
 
-			if (ES2.Load<int> ("RightSide") == 1)
+			if (rightSide)
 			{
 				rightHandToggle.isOn = true;
 				leftHandToggle.isOn = false;

@@ -24,6 +24,10 @@ public static class World
         UnityEngine.Purchasing.Store.Asked.Clear();
         H.NoAds = false;
         H.XPBoost = H.MoneyBoost = 0;
+        H.Paused = false;
+        H.ESuccess = H.SuccessTypes.unknown;
+        GoogleAnalyticsV4.getInstance().Logged.Clear();
+        UnityEngine.Analytics.Analytics.Sent.Clear();
         H.EConnectionType = H.ConnectionTypes.offline;
         UnityEngine.Random.InitState(seed);
         Game.Install();
@@ -63,6 +67,26 @@ public static class World
         Engine.Frame();
         Assert.True(RunUntilScene("MainMenu_test"));
         Engine.Frame();
+    }
+
+    /// <summary>From the menu into a level, as a player picks a mission and a map and plays.</summary>
+    public static void EnterLevel(string mission, string map = "Day2", System.Action inMenu = null)
+    {
+        OpenMenu();
+        inMenu?.Invoke();
+        Engine.Click(mission);
+        Engine.Click(map);
+        Engine.Click("Play");
+        Engine.Frame();
+        Assert.True(RunUntilScene(map == "Day2" ? "Level_2" : map == "Day3" ? "Level3" : map == "Night2" ? "Level2_Night" : "C2"));
+        Engine.Run(0.2f);
+    }
+
+    /// <summary>The player goes to the object, as walking would bring it there.</summary>
+    public static void WalkTo(string nameOrPath)
+    {
+        vp_LocalPlayer.Position = Engine.Find(nameOrPath).transform.position;
+        Engine.Run(0.1f);
     }
 
     public static bool Active(string nameOrPath) => Engine.Find(nameOrPath, true).activeInHierarchy;

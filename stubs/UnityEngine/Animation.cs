@@ -1,15 +1,16 @@
 // Stand-in for Unity's Animator: it records the triggers and parameters it is given. A scene may
-// attach a clip's event (a method name and a time) to a trigger or a bool; entering that state then
-// sends the method with SendMessage once the time has passed, as an animation event would. A new
-// state drops the events still pending from the last one. Root motion moves nothing.
+// attach a clip's event (a method name and a time, and for a looping clip its length) to a trigger
+// or a bool; entering that state then sends the method with SendMessage once the time has passed,
+// as an animation event would, again each loop. A new state drops the events still pending from the
+// last one. Root motion moves nothing.
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
     public sealed class Animator : Behaviour, Engine.ITicking
     {
-        readonly Dictionary<string, List<(string method, float time)>> clipEvents = new Dictionary<string, List<(string, float)>>();
-        readonly List<(string method, float at)> pending = new List<(string, float)>();
+        readonly Dictionary<string, List<(string method, float time, float loop)>> clipEvents = new Dictionary<string, List<(string, float, float)>>();
+        readonly List<(string method, float at, float loop)> pending = new List<(string, float, float)>();
         readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
 
         public bool applyRootMotion { get; set; }
@@ -17,11 +18,11 @@ namespace UnityEngine
         public List<string> triggers { get; } = new List<string>();
 
         /// <summary>The scene's part: an animation event on the clip that this trigger or bool starts.</summary>
-        public void AddClipEvent(string parameter, string method, float time)
+        public void AddClipEvent(string parameter, string method, float time, float loop = 0)
         {
             if (!clipEvents.TryGetValue(parameter, out var list))
-                clipEvents[parameter] = list = new List<(string, float)>();
-            list.Add((method, time));
+                clipEvents[parameter] = list = new List<(string, float, float)>();
+            list.Add((method, time, loop));
         }
 
         public void SetTrigger(string name)
@@ -48,15 +49,19 @@ namespace UnityEngine
         {
             pending.Clear();
             if (clipEvents.TryGetValue(state, out var list))
-                foreach (var (method, time) in list)
-                    pending.Add((method, Time.time + time));
+                foreach (var (method, time, loop) in list)
+                    pending.Add((method, Time.time + time, loop));
         }
 
         void Engine.ITicking.Tick()
         {
             foreach (var e in pending.ToArray())
                 if (e.at <= Time.time && pending.Remove(e))
+                {
+                    if (e.loop > 0)
+                        pending.Add((e.method, e.at + e.loop, e.loop));
                     gameObject.SendMessage(e.method, SendMessageOptions.DontRequireReceiver);
+                }
         }
 
         internal override void Disabled() => pending.Clear();

@@ -98,6 +98,14 @@ namespace UnityEngine
         /// <summary>A prefab: a template object outside every scene, for Instantiate.</summary>
         public static GameObject Prefab(string name) => new GameObject(name, true) { isAsset = true };
 
+        /// <summary>The app gains or loses focus: every script hears OnApplicationFocus.</summary>
+        public static void ApplicationFocus(bool focus)
+        {
+            foreach (MonoBehaviour mb in Ordered())
+                if (mb.enabledState && !mb.destroyed)
+                    Send(mb, "OnApplicationFocus", focus);
+        }
+
         /// <summary>Input.GetKeyDown sees this key during the next frame.</summary>
         public static void PressKey(KeyCode key) => keyQueue.Add(key);
 

@@ -228,7 +228,8 @@ namespace UnityEngine
                     return list;
             }
             Type t = v.GetType();
-            if (!t.IsValueType && t != typeof(string) && t.IsDefined(typeof(SerializableAttribute), false) && !(v is Delegate))
+            // The game's own serializable classes are copied; the runtime's collections are shared.
+            if (!t.IsValueType && t.Assembly != typeof(object).Assembly && t.IsDefined(typeof(SerializableAttribute), false) && !(v is Delegate))
             {
                 object copy = Activator.CreateInstance(t, true);
                 CopyFields(v, copy, map, false);
