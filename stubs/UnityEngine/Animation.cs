@@ -64,7 +64,13 @@ namespace UnityEngine
                 }
         }
 
-        internal override void Disabled() => pending.Clear();
+        /// <summary>Switched off, it drops its state, as Unity's animator does when it rebinds.</summary>
+        internal override void Disabled()
+        {
+            pending.Clear();
+            parameters.Clear();
+            triggers.Clear();
+        }
     }
 
     public struct Keyframe

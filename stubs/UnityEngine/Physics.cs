@@ -221,18 +221,21 @@ namespace UnityEngine
                 rb.transform.position = p;
             }
 
+            // Only pairs with a trigger or a moving body in them can start to touch.
             Collider[] live = colliders.Where(c => c.Live).ToArray();
+            bool[] active = live.Select(c => c.isTrigger || c.attachedRigidbody is Rigidbody rb && !rb.isKinematic).ToArray();
+            Vector3[] centres = live.Select(c => c.WorldCenter).ToArray();
+            float[] radii = live.Select(c => c.WorldRadius).ToArray();
             var now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < live.Length; i++)
                 for (int j = i + 1; j < live.Length; j++)
                 {
+                    if (!active[i] && !active[j])
+                        continue;
+                    if (Vector3.Distance(centres[i], centres[j]) > radii[i] + radii[j])
+                        continue;
                     Collider a = live[i], b = live[j];
-                    bool trigger = a.isTrigger || b.isTrigger;
-                    if (!trigger && a.attachedRigidbody == null && b.attachedRigidbody == null)
-                        continue;
-                    if (a.transform.root == b.transform.root)
-                        continue;
-                    if (Vector3.Distance(a.WorldCenter, b.WorldCenter) <= a.WorldRadius + b.WorldRadius)
+                    if (a.transform.root != b.transform.root)
                         now.Add((a, b));
                 }
             foreach (var (a, b) in now)
