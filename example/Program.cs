@@ -10,6 +10,8 @@ public static class Program
     public static void Main()
     {
         Engine.Log = Console.Out;
+        // A fixed seed makes each run of the same input play the same game.
+        UnityEngine.Random.InitState(2026);
         Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "zombie-example-" + Guid.NewGuid().ToString("N"));
         try
         {

@@ -1,5 +1,6 @@
 // Stand-in for Touch Controls Kit (TouchControlsKit): joystick, touchpad and button controls that a
-// finger presses and lifts (the host's press and release). A control reacts only while isEnable.
+// finger presses and lifts (the host's press and release). A control reacts only while isEnable. A
+// finger on the joystick pushes it forward; a finger on the touchpad drags to the right.
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
@@ -37,6 +38,8 @@ namespace TouchControlsKit
 
     public class TCKJoystick : ControllerBase
     {
+        public Vector2 axes => isPressed && isEnable ? new Vector2(0, 1) : Vector2.zero;
+
         public AxisEvent downEvent = new AxisEvent();
         public AxisEvent upEvent = new AxisEvent();
 
@@ -47,6 +50,7 @@ namespace TouchControlsKit
     public class TCKTouchpad : ControllerBase
     {
         public float sensitivity = 1;
+        public Vector2 axes => isPressed && isEnable ? new Vector2(sensitivity, 0) : Vector2.zero;
         public AxisEvent downEvent = new AxisEvent();
         public AxisEvent upEvent = new AxisEvent();
 

@@ -34,5 +34,21 @@ public class vp_FPPlayerEventHandler : MonoBehaviour
     public vp_Attempt<string> SetWeaponByName = new vp_Attempt<string>();
 }
 
-/// <summary>The player's movement; the host moves the player where walking would bring it.</summary>
-public class vp_FPController : MonoBehaviour { }
+/// <summary>
+/// The player's movement from the touch controls: a joystick walks the player where it looks, a
+/// touchpad turns it.
+/// </summary>
+public class vp_FPController : MonoBehaviour
+{
+    public float WalkSpeed = 4;
+    /// <summary>Degrees a second for each unit of touchpad sensitivity.</summary>
+    public float TurnSpeed = 22.5f;
+
+    private void Update()
+    {
+        foreach (TouchControlsKit.TCKTouchpad pad in FindObjectsOfType<TouchControlsKit.TCKTouchpad>())
+            transform.Rotate(0, pad.axes.x * TurnSpeed * Time.deltaTime, 0);
+        foreach (TouchControlsKit.TCKJoystick stick in FindObjectsOfType<TouchControlsKit.TCKJoystick>())
+            transform.position += transform.rotation * new Vector3(stick.axes.x, 0, stick.axes.y) * WalkSpeed * Time.deltaTime;
+    }
+}
