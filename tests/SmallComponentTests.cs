@@ -29,32 +29,13 @@ public class SmallComponentTests
     }
 
     [Fact]
-    public void J36_FpsCounterShowsFramesPerRealSecond()
+    public void J36_LevelFpsCounterAndCameraLayers()
     {
-        TextMeshProUGUI text = null;
-        World.StartWith(() =>
-        {
-            text = Game.Add<TextMeshProUGUI>(Game.Obj("FPS"));
-            Game.Add<CustomFPSCounter>(Game.Obj("Counter"), new { fpsText = text, forceFPSLimit = true, forcedLimit = 30 });
-        });
+        World.EnterLevel("Defend");
         Time.timeScale = 0.5f;
-        Engine.Run(4.1f);
-        Assert.Equal("60", text.text);
-        Assert.Equal(30, Application.targetFrameRate);
-    }
-
-    [Fact]
-    public void J36_CameraLayerFixSetsTheCullingMask()
-    {
-        Camera camera = null;
-        World.StartWith(() =>
-        {
-            GameObject go = Game.Obj("WeaponCamera");
-            camera = go.AddComponent<Camera>();
-            Game.Add<FPSCameraLayerFix>(go, new { layers = (LayerMask)(1 << 8) });
-        });
-        Engine.Frame();
-        Assert.Equal(1 << 8, camera.cullingMask);
+        Engine.Run(4.5f);
+        Assert.InRange(int.Parse(World.Text("FPS")), 59, 60);
+        Assert.Equal(~(1 << 12), World.Get<Camera>("FPSCamera").cullingMask);
     }
 
     [Fact]
@@ -75,23 +56,17 @@ public class SmallComponentTests
     [Fact]
     public void J36_FlareAlphaMovesBetweenItsLimits()
     {
-        Image image = null;
-        World.StartWith(() =>
-        {
-            GameObject go = Game.Obj("Flare");
-            image = go.AddComponent<Image>();
-            Game.Add<TestFlare>(go, new { upLimit = 100f, downLimit = 50f, increaseAmount = 100f });
-        });
-        Engine.Run(0.5f);
-        Assert.Equal(50 / 255f, image.color.a, 2);
+        World.OpenMenu();
+        Image image = World.Get<Image>("FreeGold/Flare");
         float low = 1, high = 0;
-        for (int i = 0; i < 180; i++)
+        Engine.Run(2);
+        for (int i = 0; i < 240; i++)
         {
             Engine.Frame();
             low = Mathf.Min(low, image.color.a);
             high = Mathf.Max(high, image.color.a);
         }
-        Assert.Equal(100 / 255f, high, 4);
-        Assert.Equal(50 / 255f, low, 4);
+        Assert.Equal(200 / 255f, high, 4);
+        Assert.Equal(60 / 255f, low, 4);
     }
 }

@@ -34,14 +34,6 @@ public static class World
         Engine.LoadScene(buildIndex);
     }
 
-    /// <summary>A fresh world whose open scene is the one the test builds, as a scene of the build.</summary>
-    public static void StartWith(Action build)
-    {
-        Start(1);
-        Engine.AddScene("Test", build);
-        Engine.LoadScene(Engine.Scenes.Count - 1);
-    }
-
     /// <summary>Steps frames until the scene opens; false if it has not within the time.</summary>
     public static bool RunUntilScene(string name, float seconds = 5)
     {

@@ -258,6 +258,7 @@ public static partial class Game
         Tmp("Magazine", ammo);
         Img("Fill", Obj("Visualizer", ammo));
         Labelled("Health", ui, "HealthText");
+        Add<CustomFPSCounter>(Obj("FPSCounter", ui), new { fpsText = Tmp("FPS", ui) });
         Labelled("Money", ui, "MoneyText");
         Img("DamageEffect", ui);
         Img("Vignette", ui);

@@ -33,6 +33,7 @@ public static partial class Game
         GameObject shop = Btn("Shop", top, mm, "BTN_Shop").gameObject;
         GameObject freeGold = Btn("FreeGold", top, mm, "BTN_FreeGold").gameObject;
         Add<FreeGoldButtonAnim>(freeGold, new { go1 = Obj("Blink1", freeGold), go2 = Obj("Blink2", freeGold) });
+        Add<TestFlare>(Img("Flare", freeGold).gameObject, new { upLimit = 200f, downLimit = 60f, increaseAmount = 140f });
         GameObject online = Btn("Online", top, mm, "BTN_Online").gameObject;
         GameObject back = Btn("Back", top, mm, "BTN_BackMenu").gameObject;
         GameObject quit = Btn("Quit", top, mm, "SetQuitModal", true).gameObject;
