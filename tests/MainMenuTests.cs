@@ -163,6 +163,7 @@ public class MainMenuTests
         Assert.True(World.RunUntilScene("MainMenu_test"));
         Engine.Frame();
         Assert.False(World.Active("TopBar/Shop"));
+        Assert.False(World.Active("MoneyPlus"));
         Assert.False(World.Active("BuySection"));
         Assert.True(World.Active("Online"));
         GSBackend.Reachable = true;

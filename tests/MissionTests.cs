@@ -9,6 +9,13 @@ public class MissionTests
     static InterfaceManager Hud => StaticManager.instance.interfaceManager;
     static string Text(string path) => World.Get<TextMeshProUGUI>(path).text;
 
+    /// <summary>The player's loose rounds for the primary and the secondary weapon.</summary>
+    static void Reserves(int primary, int secondary)
+    {
+        vp_LocalPlayer.Inventory.GetInternalUnitBank(H.PrimaryUnitType).Count = primary;
+        vp_LocalPlayer.Inventory.GetInternalUnitBank(H.SecondaryUnitType).Count = secondary;
+    }
+
     static void Aim(Vector3 point)
     {
         Vector3 d = point - vp_LocalPlayer.Camera.transform.position;
@@ -163,16 +170,14 @@ public class MissionTests
         Assert.Equal(pickupMoney.ToString(), Text("MoneyText"));
 
         vp_PlayerInventory inventory = vp_LocalPlayer.Inventory;
-        inventory.GetInternalUnitBank(H.PrimaryUnitType).Count = 100;
-        inventory.GetInternalUnitBank(H.SecondaryUnitType).Count = 100;
+        Reserves(100, 100);
         FastPoolManager.GetPool(1605).FastInstantiate(new Vector3(0, 1, 0.5f), Quaternion.identity);
         Engine.Run(0.1f);
         int added = inventory.GetUnitCount(H.PrimaryUnitType) + inventory.GetUnitCount(H.SecondaryUnitType) - 200;
         Assert.True(added > 0);
         Assert.Contains(Object.FindObjectsOfType<TextMeshProUGUI>(), t => t.text == "+" + added + " AMMO");
 
-        inventory.GetInternalUnitBank(H.PrimaryUnitType).Count = 2000;
-        inventory.GetInternalUnitBank(H.SecondaryUnitType).Count = 2000;
+        Reserves(2000, 2000);
         FastPoolManager.GetPool(1605).FastInstantiate(new Vector3(0, 1, 0.5f), Quaternion.identity);
         Engine.Run(0.1f);
         Assert.Contains(Object.FindObjectsOfType<TextMeshProUGUI>(), t => t.text == "AMMO FULL");
@@ -201,8 +206,7 @@ public class MissionTests
     {
         World.EnterLevel("Defend");
         vp_PlayerInventory inventory = vp_LocalPlayer.Inventory;
-        inventory.GetInternalUnitBank(H.PrimaryUnitType).Count = 1970;
-        inventory.GetInternalUnitBank(H.SecondaryUnitType).Count = 1980;
+        Reserves(1970, 1980);
         World.WalkTo("AmmoStation/Trigger");
         Engine.Run(1.05f);
         Assert.InRange(inventory.GetUnitCount(H.PrimaryUnitType), 1979, 1981);
@@ -215,8 +219,7 @@ public class MissionTests
         Assert.InRange(fill.fillAmount, 0.73f, 0.77f);
 
         // Emptied, it hides its UI and trigger and closes its lid.
-        inventory.GetInternalUnitBank(H.PrimaryUnitType).Count = 1000;
-        inventory.GetInternalUnitBank(H.SecondaryUnitType).Count = 1000;
+        Reserves(1000, 1000);
         Engine.Run(9);
         Assert.Equal(0, fill.fillAmount);
         Assert.False(World.Active("AmmoStation/Trigger"));
@@ -230,9 +233,7 @@ public class MissionTests
     public void J30_ArenaWavesGiveTheStationBack()
     {
         World.EnterLevel("Arena");
-        vp_PlayerInventory inventory = vp_LocalPlayer.Inventory;
-        inventory.GetInternalUnitBank(H.PrimaryUnitType).Count = 1000;
-        inventory.GetInternalUnitBank(H.SecondaryUnitType).Count = 1000;
+        Reserves(1000, 1000);
         World.WalkTo("AmmoStation/Trigger");
         Engine.Run(11);
         Image fill = World.Get<Image>("AmmoStation/StationUI/Meter/Fill");
@@ -240,8 +241,7 @@ public class MissionTests
         Assert.True(World.Active("AmmoStation/Trigger"));
         H.ArenaNewLevel();
         // Emptied, it stopped filling; coming back to it fills again from the 25 it got back.
-        inventory.GetInternalUnitBank(H.PrimaryUnitType).Count = 1999;
-        inventory.GetInternalUnitBank(H.SecondaryUnitType).Count = 1999;
+        Reserves(1999, 1999);
         vp_LocalPlayer.Position = Vector3.zero;
         Engine.Run(0.1f);
         World.WalkTo("AmmoStation/Trigger");

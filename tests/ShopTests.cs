@@ -49,16 +49,4 @@ public class ShopTests
         Assert.True(H.NoAds);
         Assert.True(World.Active("NoAdsBought"));
     }
-
-    [Fact]
-    public void J21_TheShopStaysHiddenOffline()
-    {
-        World.Start(1);
-        GSBackend.Reachable = false;
-        Engine.Run(10.1f);
-        Engine.Click("PlayButton");
-        Assert.True(World.RunUntilScene("MainMenu_test"));
-        Assert.False(World.Active("TopBar/Shop"));
-        Assert.False(World.Active("MoneyPlus"));
-    }
 }
