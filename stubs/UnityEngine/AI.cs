@@ -22,8 +22,6 @@ namespace UnityEngine.AI
             return true;
         }
 
-        public void ResetPath() => hasPath = false;
-
         static Vector3 Flat(Vector3 v) => new Vector3(v.x, 0, v.z);
 
         void Engine.ITicking.Tick()

@@ -31,7 +31,6 @@ namespace UnityEngine
             Enter(name);
         }
 
-        public void ResetTrigger(string name) { }
 
         public void SetBool(string name, bool value)
         {
@@ -42,8 +41,6 @@ namespace UnityEngine
 
         public bool GetBool(string name) => parameters.TryGetValue(name, out object v) && (bool)v;
         public void SetInteger(string name, int value) => parameters[name] = value;
-        public int GetInteger(string name) => parameters.TryGetValue(name, out object v) ? (int)v : 0;
-        public void SetFloat(string name, float value) => parameters[name] = value;
 
         void Enter(string state)
         {

@@ -1,6 +1,5 @@
 // Stand-in for Unity's built-in components: Camera, AudioSource and AudioListener (playing lasts the
 // clip's length in real time), ParticleSystem, Renderer and MeshRenderer, Canvas and CanvasGroup.
-using System.Linq;
 
 namespace UnityEngine
 {
@@ -19,8 +18,6 @@ namespace UnityEngine
             return new Vector3((local.x / (local.z * h * aspect) + 1) / 2, (local.y / (local.z * h) + 1) / 2, local.z);
         }
 
-        /// <summary>The first enabled camera tagged MainCamera.</summary>
-        public static Camera main => Object.FindObjectsOfType<Camera>().FirstOrDefault(c => c.enabled && c.CompareTag("MainCamera"));
     }
 
     public sealed class AudioSource : Behaviour
@@ -31,10 +28,7 @@ namespace UnityEngine
 
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1;
-        public float pitch { get; set; } = 1;
         public bool loop { get; set; }
-        public bool mute { get; set; }
-        public bool playOnAwake { get; set; } = true;
 
         public bool isPlaying =>
             !paused && clip != null && isActiveAndEnabled && (loop ? startedAt > float.NegativeInfinity : Time.realtimeSinceStartup - startedAt < clip.length);
@@ -67,18 +61,11 @@ namespace UnityEngine
             startedAt += Time.realtimeSinceStartup - pausedAt;
         }
 
-        /// <summary>A sound over whatever plays; the source records the last one.</summary>
-        public void PlayOneShot(AudioClip clip) => PlayOneShot(clip, 1);
-
-        public void PlayOneShot(AudioClip clip, float volumeScale) => lastOneShot = clip;
-
-        public AudioClip lastOneShot { get; private set; }
     }
 
     public sealed class AudioListener : Behaviour
     {
         public static float volume { get; set; } = 1;
-        public static bool pause { get; set; }
     }
 
     public sealed class ParticleSystem : Component
@@ -94,21 +81,18 @@ namespace UnityEngine
         bool enabledValue = true;
 
         public bool enabled { get => enabledValue; set => enabledValue = value; }
-        public Material material { get; set; } = new Material();
     }
 
     public sealed class MeshRenderer : Renderer { }
 
-    public sealed class Canvas : Behaviour
-    {
-        public int sortingOrder { get; set; }
-    }
+
+
+    public sealed class Canvas : Behaviour { }
 
     public sealed class CanvasGroup : Behaviour
     {
         public float alpha { get; set; } = 1;
         public bool interactable { get; set; } = true;
         public bool blocksRaycasts { get; set; } = true;
-        public bool ignoreParentGroups { get; set; }
     }
 }

@@ -4,10 +4,9 @@ namespace UnityEngine.EventSystems
 {
     public abstract class UIBehaviour : MonoBehaviour { }
 
-    public class EventSystem : UIBehaviour
-    {
-        public static EventSystem current => Object.FindObjectOfType<EventSystem>();
-    }
+    public class EventSystem : UIBehaviour { }
+
+
 
     public class BaseEventData
     {
@@ -16,9 +15,6 @@ namespace UnityEngine.EventSystems
 
     public class PointerEventData : BaseEventData
     {
-        public Vector2 position { get; set; }
-        public Vector2 delta { get; set; }
-
         public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
     }
 

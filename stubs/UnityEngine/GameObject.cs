@@ -92,8 +92,6 @@ namespace UnityEngine
             return AddComponent(type);
         }
 
-        public T[] GetComponents<T>() => components.OfType<T>().ToArray();
-
         public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
 
         public T GetComponentInChildren<T>(bool includeInactive)
@@ -167,11 +165,6 @@ namespace UnityEngine
 
         public static GameObject FindWithTag(string tag) =>
             Engine.objects.FirstOrDefault(g => !g.destroyed && g.activeInHierarchy && g.tag == tag);
-
-        public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
-
-        public static GameObject[] FindGameObjectsWithTag(string tag) =>
-            Engine.objects.Where(g => !g.destroyed && g.activeInHierarchy && g.tag == tag).ToArray();
 
         /// <summary>A name, or a path such as "Canvas/Panel/Play" matched from the end.</summary>
         internal bool Matches(string nameOrPath)

@@ -13,7 +13,6 @@ namespace UnityEngine
         public static float deltaTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
         public static float time { get; private set; }
-        public static float unscaledTime { get; private set; }
         public static float realtimeSinceStartup { get; private set; }
         public static float timeSinceLevelLoad { get; internal set; }
         public static int frameCount { get; private set; }
@@ -25,7 +24,6 @@ namespace UnityEngine
             unscaledDeltaTime = Engine.FrameTime;
             deltaTime = Engine.FrameTime * timeScale;
             time += deltaTime;
-            unscaledTime += unscaledDeltaTime;
             realtimeSinceStartup += unscaledDeltaTime;
             timeSinceLevelLoad += deltaTime;
         }
@@ -33,7 +31,7 @@ namespace UnityEngine
         internal static void Reset()
         {
             timeScale = 1;
-            deltaTime = unscaledDeltaTime = time = unscaledTime = realtimeSinceStartup = timeSinceLevelLoad = 0;
+            deltaTime = unscaledDeltaTime = time = realtimeSinceStartup = timeSinceLevelLoad = 0;
             frameCount = 0;
             fixedDeltaTime = 0.02f;
         }
@@ -56,8 +54,6 @@ namespace UnityEngine
 
     public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 
-    public enum RuntimePlatform { Android, IPhonePlayer, LinuxPlayer }
-
     public static class Application
     {
         /// <summary>Switchable: the device's connection as the scripts see it.</summary>
@@ -65,8 +61,6 @@ namespace UnityEngine
         /// <summary>Where saves go; the host and tests point it at a folder of their own.</summary>
         public static string persistentDataPath { get; set; } = Path.Combine(Path.GetTempPath(), "Assembly-CSharp");
         public static int targetFrameRate { get; set; } = -1;
-        public static RuntimePlatform platform => RuntimePlatform.Android;
-        public static bool isEditor => false;
 
         public static void Quit() => Engine.QuitRequested = true;
     }
@@ -81,7 +75,6 @@ namespace UnityEngine
         public static int width { get; private set; } = 1920;
         public static int height { get; private set; } = 1080;
         public static bool fullScreen { get; set; } = true;
-        public static int sleepTimeout { get; set; }
 
         public static void SetResolution(int width, int height, bool fullscreen)
         {
@@ -89,11 +82,6 @@ namespace UnityEngine
             Screen.height = height;
             fullScreen = fullscreen;
         }
-    }
-
-    public static class SleepTimeout
-    {
-        public const int NeverSleep = -1;
     }
 
     public enum CursorLockMode { None, Locked, Confined }
@@ -122,8 +110,6 @@ namespace UnityEngine
         public static int systemMemorySize { get; set; } = 4096;
         public static int processorCount { get; set; } = 8;
         public static string deviceUniqueIdentifier { get; set; } = "device-0001";
-        public static string deviceModel { get; set; } = "Stand-in device";
-        public static string operatingSystem { get; set; } = "Android";
     }
 
     public static class QualitySettings

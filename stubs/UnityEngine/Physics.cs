@@ -61,16 +61,12 @@ namespace UnityEngine
     public sealed class Rigidbody : Component
     {
         public bool isKinematic { get; set; }
-        public bool useGravity { get; set; } = true;
         public float mass { get; set; } = 1;
         public Vector3 velocity { get; set; }
         public Vector3 angularVelocity { get; set; }
-        /// <summary>The forces applied, in order, for whoever looks.</summary>
-        public List<Vector3> forces { get; } = new List<Vector3>();
 
         public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
         {
-            forces.Add(force);
             if (isKinematic)
                 return;
             switch (mode)
@@ -210,8 +206,7 @@ namespace UnityEngine
             {
                 if (rb.isKinematic || rb.destroyed || !rb.gameObject.activeInHierarchy)
                     continue;
-                if (rb.useGravity)
-                    rb.velocity += gravity * dt;
+                rb.velocity += gravity * dt;
                 Vector3 p = rb.transform.position + rb.velocity * dt;
                 if (p.y < 0)
                 {

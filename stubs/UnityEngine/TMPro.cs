@@ -19,7 +19,6 @@ namespace TMPro
             set => ChangeText(ref this.value, value);
         }
 
-        public void SetText(string text) => this.text = text;
     }
 
     public class TextMeshProUGUI : TMP_Text { }

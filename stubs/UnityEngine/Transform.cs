@@ -69,14 +69,9 @@ namespace UnityEngine
             return new Vector3(s.x != 0 ? local.x / s.x : 0, s.y != 0 ? local.y / s.y : 0, s.z != 0 ? local.z / s.z : 0);
         }
 
-        public Vector3 TransformDirection(Vector3 d) => rotation * d;
-        public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
 
-        public void Translate(Vector3 d) => position += rotation * d;
         public void Rotate(Vector3 eulers) => localRotationValue = localRotationValue * Quaternion.Euler(eulers);
         public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
-        public void LookAt(Transform target) => LookAt(target.position);
-        public void LookAt(Vector3 point) => rotation = Quaternion.LookRotation(point - position);
 
         public void SetParent(Transform p) => SetParent(p, true);
 
@@ -137,32 +132,6 @@ namespace UnityEngine
 
         public Transform FindChild(string path) => Find(path);
 
-        public bool IsChildOf(Transform p)
-        {
-            for (Transform t = this; t != null; t = t.parentValue)
-                if (t == p)
-                    return true;
-            return false;
-        }
-
-        public int GetSiblingIndex() => parentValue == null ? 0 : parentValue.children.IndexOf(this);
-
-        public void SetAsLastSibling()
-        {
-            if (parentValue == null)
-                return;
-            parentValue.children.Remove(this);
-            parentValue.children.Add(this);
-        }
-
-        public void SetAsFirstSibling()
-        {
-            if (parentValue == null)
-                return;
-            parentValue.children.Remove(this);
-            parentValue.children.Insert(0, this);
-        }
-
         Transform Blank(string name)
         {
             var go = new GameObject(name);
@@ -202,6 +171,5 @@ namespace UnityEngine
                 (r.anchoredPosition, r.anchorMin, r.anchorMax, r.offsetMin, r.offsetMax, r.sizeDelta, r.pivot);
         }
 
-        public Rect rect => new Rect(-sizeDelta.x * pivot.x, -sizeDelta.y * pivot.y, sizeDelta.x, sizeDelta.y);
     }
 }

@@ -10,7 +10,6 @@ namespace UnityEngine.UI
     public abstract class Graphic : UIBehaviour
     {
         public virtual Color color { get; set; } = Color.white;
-        public bool raycastTarget { get; set; } = true;
         public RectTransform rectTransform => (RectTransform)transform;
 
         /// <summary>The text this graphic draws, if it draws one.</summary>
@@ -30,14 +29,9 @@ namespace UnityEngine.UI
 
     public class Image : MaskableGraphic
     {
-        public enum Type { Simple, Sliced, Tiled, Filled }
-
         float fill = 1;
 
         public Sprite sprite { get; set; }
-        public Sprite overrideSprite { get => sprite; set => sprite = value; }
-        public Type type { get; set; }
-        public bool preserveAspect { get; set; }
 
         public float fillAmount
         {
@@ -46,10 +40,7 @@ namespace UnityEngine.UI
         }
     }
 
-    public class RawImage : MaskableGraphic
-    {
-        public Texture texture { get; set; }
-    }
+    public class RawImage : MaskableGraphic { }
 
     public class Text : MaskableGraphic
     {
@@ -68,18 +59,13 @@ namespace UnityEngine.UI
     [Serializable]
     public struct SpriteState
     {
-        public Sprite highlightedSprite { get; set; }
         public Sprite pressedSprite { get; set; }
-        public Sprite disabledSprite { get; set; }
     }
 
     public class Selectable : UIBehaviour
     {
-        public enum Transition { None, ColorTint, SpriteSwap, Animation }
-
         public bool interactable { get; set; } = true;
         public Graphic targetGraphic { get; set; }
-        public Transition transition { get; set; } = Transition.ColorTint;
         public SpriteState spriteState { get; set; }
         public Image image
         {
@@ -99,8 +85,6 @@ namespace UnityEngine.UI
                 {
                     if (!g.interactable || !g.blocksRaycasts)
                         return false;
-                    if (g.ignoreParentGroups)
-                        break;
                 }
             }
             return true;
@@ -173,7 +157,6 @@ namespace UnityEngine.UI
         public SliderEvent onValueChanged { get; set; } = new SliderEvent();
         public float minValue { get; set; }
         public float maxValue { get; set; } = 1;
-        public bool wholeNumbers { get; set; }
 
         public float value
         {
@@ -181,8 +164,6 @@ namespace UnityEngine.UI
             set
             {
                 float v = Mathf.Clamp(value, minValue, maxValue);
-                if (wholeNumbers)
-                    v = Mathf.Round(v);
                 if (v == current)
                     return;
                 current = v;
@@ -199,7 +180,6 @@ namespace UnityEngine.UI
         float current;
 
         public ScrollEvent onValueChanged { get; set; } = new ScrollEvent();
-        public float size { get; set; } = 0.2f;
 
         public float value
         {
