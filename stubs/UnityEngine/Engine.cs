@@ -300,18 +300,22 @@ namespace UnityEngine
                 t.gameObject.isAsset = true;
                 objects.Remove(t.gameObject);
                 foreach (Component c in t.gameObject.components)
-                {
-                    Physics.Remove(c);
-                    if (c is ITicking tick)
-                        ticking.Remove(tick);
-                    if (c is MonoBehaviour mb)
-                    {
-                        behaviours.Remove(mb);
-                        pendingAwake.Remove(mb);
-                    }
-                }
+                    Unregister(c);
             }
-            ordered = null;
+        }
+
+        /// <summary>The engine stops running the component: no messages, frames or physics.</summary>
+        static void Unregister(Component c)
+        {
+            Physics.Remove(c);
+            if (c is ITicking tick)
+                ticking.Remove(tick);
+            if (c is MonoBehaviour mb)
+            {
+                behaviours.Remove(mb);
+                pendingAwake.Remove(mb);
+                ordered = null;
+            }
         }
 
         static void Activate(MonoBehaviour mb)
@@ -409,9 +413,6 @@ namespace UnityEngine
 
         static void Retire(Component c)
         {
-            Physics.Remove(c);
-            if (c is ITicking t)
-                ticking.Remove(t);
             if (c is MonoBehaviour mb)
             {
                 Deactivate(mb);
@@ -419,9 +420,8 @@ namespace UnityEngine
                     Call(mb, "OnDestroy");
                 StopCoroutines(r => r.owner == mb);
                 invokes.RemoveAll(i => i.owner == mb);
-                behaviours.Remove(mb);
-                ordered = null;
             }
+            Unregister(c);
             c.destroyed = true;
         }
 
