@@ -17,9 +17,6 @@ public class FastPool
     public GameObject sourcePrefab;
     readonly List<GameObject> cache = new List<GameObject>();
 
-    /// <summary>Clones made so far, in use or waiting.</summary>
-    public int Created { get; private set; }
-
     public GameObject FastInstantiate(Transform parent = null) => Take(parent, null, null);
 
     public GameObject FastInstantiate(Vector3 position, Quaternion rotation, Transform parent = null) => Take(parent, position, rotation);
@@ -47,7 +44,6 @@ public class FastPool
             go = position.HasValue
                 ? Object.Instantiate(sourcePrefab, position.Value, rotation.Value, parent)
                 : Object.Instantiate(sourcePrefab, parent, false);
-            Created++;
         }
         foreach (IFastPoolItem item in go.GetComponentsInChildren<IFastPoolItem>(true))
             item.OnFastInstantiate();
