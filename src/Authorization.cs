@@ -302,6 +302,9 @@ public class Authorization : MonoBehaviour
 
         playBTNText.text = "PLAY OFFLINE";
         playBTNText.autoSizeTextContainer = true;
+        playBTN.interactable = true;
+        playBTNLoading.SetActive(false);
+        playBTNText.gameObject.SetActive(true);
 
         // Removing the listeners replaces the PlayButton handler, so a tap opens the menu offline
         // instead of retrying the connection.

@@ -104,23 +104,41 @@ public class StartScreenTests
         Assert.True(H.NoAds);
     }
 
+    /// <summary>PLAY OFFLINE can be tapped, label shown and spinner hidden, and opens the menu on the local saves.</summary>
+    static void TapPlayOffline()
+    {
+        Assert.Equal("PLAY OFFLINE", Label);
+        Assert.True(Play.interactable);
+        Assert.True(World.Active("PlayButton/Label"));
+        Assert.False(Play.transform.GetChild(1).gameObject.activeSelf);
+        Assert.True(Engine.Click("PlayButton"));
+        Assert.True(World.RunUntilScene("MainMenu_test"));
+        Engine.Frame();
+        Assert.Equal(ES2.Load<int>("pMoney"), H.D.money);
+    }
+
     [Fact]
     public void J2_NoInternetPlaysOfflineAndBackendDownOnlyAds()
     {
         World.Start(1);
         Engine.Run(1.6f);
+        ES2.Save(999, "pMoney");
         Application.internetReachability = NetworkReachability.NotReachable;
         Engine.Click("PlayButton");
         Assert.Equal(H.ConnectionTypes.offline, H.EConnectionType);
-        Assert.Equal("PLAY OFFLINE", Label);
+        TapPlayOffline();
+        Assert.Equal(999, H.D.money);
 
         World.Start(1);
         Engine.Run(1.6f);
         GSBackend.Reachable = false;
         Engine.Click("PlayButton");
         Assert.Equal(H.ConnectionTypes.onlyAds, H.EConnectionType);
-        Assert.Equal("PLAY OFFLINE", Label);
         Assert.Equal(25000, ES2.Load<int>("pMoney"));
+        GSBackend.Reachable = true;
+        Engine.Run(1.1f);
+        Assert.Equal("PLAY", Label);
+        Assert.True(Play.interactable);
     }
 
     [Fact]
@@ -131,8 +149,8 @@ public class StartScreenTests
         GSBackend.Reachable = false;
         Engine.Frame();
         Assert.Equal(H.ConnectionTypes.onlyAds, H.EConnectionType);
-        Assert.Equal("PLAY OFFLINE", Label);
         Assert.True(ES2.Exists("pLevel"));
+        TapPlayOffline();
 
         World.Start(1);
         GSBackend.AccountExists = true;
@@ -141,8 +159,8 @@ public class StartScreenTests
         Assert.Equal("PROCESSING PLAYER INFO", Info);
         GSBackend.Reachable = false;
         Engine.Run(0.1f);
-        Assert.Equal("PLAY OFFLINE", Label);
         Assert.Equal("Authorization", World.Scene);
+        TapPlayOffline();
     }
 
     [Fact]
