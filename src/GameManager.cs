@@ -539,6 +539,8 @@ public class GameManager : MonoBehaviour
         if (remainingPower == 0 || StaticManager.instance.interfaceManager.powerPercentage >= 100)
         {
             powerSpawnPrefab.SetActive(false);
+            // Winning ends the refill countdown, so a won match cannot turn to lost later.
+            powerCoroutineIsActive = false;
             StaticManager.instance.interfaceManager.StartEndGameSequence(true);
         }
     }
@@ -731,6 +733,8 @@ public class GameManager : MonoBehaviour
         StaticManager.instance.interfaceManager.UpdateAssaultCount(assaultKillCount - H.statsGameplay.killed);
         if (H.statsGameplay.killed >= assaultKillCount)
         {
+            // The goal ends the match once: later kills no longer reach this handler.
+            H.OnZombieKilled -= OnZombieKilledAssault;
             vp_LocalPlayer.EventHandler.Attack.Stop();
             H.ESuccess = H.SuccessTypes.won;
             GetComponent<InterfaceManager>().StartEndGameSequence(true);

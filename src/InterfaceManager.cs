@@ -2214,13 +2214,13 @@ public class InterfaceManager : MonoBehaviour
 	#endregion
 
 	/// <summary>
-	/// Formats seconds as "0M:SS" for timers under ten minutes, for example 75 seconds gives
-	/// "01:15".
+	/// Formats seconds, rounded up to whole seconds, as "0M:SS" for timers under ten minutes, for
+	/// example 75 seconds gives "01:15" and 74.2 seconds too.
 	/// </summary>
 	string FormatSeconds (float seconds)
 	{
-		float _minutes = seconds / 60f;
-		float _seconds = seconds;
+		float _minutes = Mathf.CeilToInt (seconds) / 60;
+		float _seconds = Mathf.CeilToInt (seconds);
 
 		while (_seconds > 59f)
 		{
@@ -2333,7 +2333,11 @@ public class InterfaceManager : MonoBehaviour
 	IEnumerator ArenaScoreUpdateEnum ()
 	{
 		ArenaScoreText.text = prevArenaScore.ToString ("F0");
-		yield return null;
+		while (prevArenaScore < arenaScore)
+		{
+			yield return null;
+			ArenaScoreText.text = prevArenaScore.ToString ("F0");
+		}
 	}
 
 	public void WaveSurvived ()

@@ -171,6 +171,8 @@ public class MainMenuManager : MonoBehaviour
                 .SetEventAttribute("Painkiller", H.D.painkillerAmount)
                 .Send((response) => {
                     if (!response.HasErrors) {
+                        ES2.Save<int>(H.D.grenadeAmount, "gAmount");
+                        ES2.Save<int>(H.D.painkillerAmount, "pAmount");
                     }
                 });
             new LogEventRequest().SetEventKey("SetWeapons")

@@ -149,6 +149,8 @@ public class MainMenuTests
 
         Assert.Equal(3L, GSBackend.Record["gAmount"]);
         Assert.Equal(4L, GSBackend.Record["pAmount"]);
+        Assert.Equal(3, ES2.Load<int>("gAmount"));
+        Assert.Equal(4, ES2.Load<int>("pAmount"));
         Assert.Equal(5L, GSBackend.Record["pPrimary"]);
         Assert.Equal(5, ES2.Load<int>("pPrimary"));
     }

@@ -41,8 +41,14 @@ public class MissionTests
         for (int i = 1; i < goal - 1; i++)
             H.ZombieKilled();
         Assert.Equal(H.SuccessTypes.unknown, H.ESuccess);
-        H.ZombieKilled();
+        H.statsGameplay.earnedXP = 0;
+        // A grenade kills three at the goal: the win is credited once and the count stays at 0.
+        for (int i = 0; i < 3; i++)
+            H.ZombieKilled();
         Assert.Equal(H.SuccessTypes.won, H.ESuccess);
+        Assert.Equal("0", Text("AssaultCount"));
+        Engine.Run(10);
+        Assert.Equal(H.D.levels[H.PlayerLevel].difficulty[H.Difficulty].xpWon, H.statsGameplay.earnedXP);
     }
 
     [Fact]
@@ -50,12 +56,15 @@ public class MissionTests
     {
         World.EnterLevel("Defend");
         Engine.Run(5);
+        Assert.Matches(@"^0\d:[0-5]\d$", Text("DefendCount"));
         string[] clock = Text("DefendCount").Split(':');
         float left = int.Parse(clock[0]) * 60 + int.Parse(clock[1]);
-        Engine.Run(left - 2);
+        Engine.Run(left - 2.5f);
+        Assert.Matches(@"^00:0[1-3]$", Text("DefendCount"));
         Assert.Equal(H.SuccessTypes.unknown, H.ESuccess);
         Engine.Run(3);
         Assert.Equal(H.SuccessTypes.won, H.ESuccess);
+        Assert.Equal("00:00", Text("DefendCount"));
     }
 
     [Fact]
@@ -93,6 +102,17 @@ public class MissionTests
         World.WalkTo("SpecialObjects(Clone)/Generator");
         Assert.Equal(100, Hud.powerPercentage);
         Assert.Equal(H.SuccessTypes.won, H.ESuccess);
+
+        // Two deliveries in quick succession fill it; the refill countdown they started ends with the win.
+        World.EnterLevel("Power");
+        for (int i = 0; i < 2; i++)
+        {
+            World.WalkTo("SpecialObjects(Clone)/GasContainer");
+            World.WalkTo("SpecialObjects(Clone)/Generator");
+        }
+        Assert.Equal(H.SuccessTypes.won, H.ESuccess);
+        Engine.Run(121);
+        Assert.Equal(H.SuccessTypes.won, H.ESuccess);
     }
 
     [Fact]
@@ -121,7 +141,11 @@ public class MissionTests
         Engine.Run(1);
         Assert.Equal(10, H.zombieAmountInGame);
         Assert.Equal("1", Text("ArenaWave"));
-        foreach (ZombieHealth z in Object.FindObjectsOfType<ZombieHealth>())
+        ZombieHealth[] zombies = Object.FindObjectsOfType<ZombieHealth>();
+        zombies[0].GrenadeDeath(zombies[0].transform.position);
+        Engine.Run(1.1f);
+        Assert.Contains(Text("ArenaScore"), new[] { "30", "40" });
+        foreach (ZombieHealth z in zombies.Skip(1))
             z.GrenadeDeath(z.transform.position);
         Assert.Equal(10, H.statsGameplay.killed);
         Engine.Run(1.1f);
