@@ -352,6 +352,7 @@ public class InterfaceManager : MonoBehaviour
 	{
 		H.CurrentWeaponIndex = H.D.primaryWeapon;
 		weaponIcon.sprite = H.D.weapons [H.CurrentWeaponIndex].spriteIcon;
+		UpdateAccuracyValues ();
 	}
 
 	void InitArrowRawImage()

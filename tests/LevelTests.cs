@@ -47,6 +47,7 @@ public class LevelTests
     public void J32_HudAmmoPainkillerWeaponSwitchCrosshairHealthAndDamage()
     {
         World.EnterLevel("Defend");
+        Assert.Equal(0f, World.Get<Image>("LowHealthSkull").color.a);
         TextMeshProUGUI magazine = Tmp("Ammo/Magazine"), reserve = Tmp("Ammo/Reserve");
         Engine.Press("FireRight");
         Engine.Run(0.5f * 11 + 0.1f);
@@ -68,6 +69,17 @@ public class LevelTests
         Engine.Run(2.1f);
         Assert.Equal(1f, Clock("Root"));
 
+        // Spread, before any weapon change: 11 units per degree from 25, the weapon's maximum on the move.
+        HWeaponLevel tier = H.D.weapons[H.D.primaryWeapon].levels[0];
+        RectTransform line = (RectTransform)Engine.Find("Crosshair/Right").transform;
+        Engine.Press("MoveRight");
+        Engine.Run(0.3f);
+        Assert.Equal(tier.funcSpreadMaximum * 11 + 25, line.anchoredPosition.x, 3);
+        Assert.Equal(tier.funcSpreadMaximum, vp_LocalPlayer.WeaponHandler.CurrentShooter.ProjectileSpread);
+        Engine.Release("MoveRight");
+        Engine.Run(0.3f);
+        Assert.Equal(tier.funcSpreadMinimum * 11 + 25, line.anchoredPosition.x, 3);
+
         Engine.Click("ChangeWeapon");
         Engine.Frame();
         Assert.Equal(H.D.secondaryWeapon, H.CurrentWeaponIndex);
@@ -79,16 +91,6 @@ public class LevelTests
         Engine.Click("ChangeWeapon");
         Assert.Equal(H.D.primaryWeapon, H.CurrentWeaponIndex);
 
-        // Spread: 11 units per degree from 25, the weapon's maximum on the move.
-        HWeaponLevel tier = H.D.weapons[H.D.primaryWeapon].levels[0];
-        RectTransform line = (RectTransform)Engine.Find("Crosshair/Right").transform;
-        Engine.Press("MoveRight");
-        Engine.Run(0.3f);
-        Assert.Equal(tier.funcSpreadMaximum * 11 + 25, line.anchoredPosition.x, 3);
-        Assert.Equal(tier.funcSpreadMaximum, vp_LocalPlayer.WeaponHandler.CurrentShooter.ProjectileSpread);
-        Engine.Release("MoveRight");
-        Engine.Run(0.3f);
-        Assert.Equal(tier.funcSpreadMinimum * 11 + 25, line.anchoredPosition.x, 3);
 
         int low = 0, normal = 0;
         InterfaceManager.HealthStatusChanged onLow = () => low++, onNormal = () => normal++;

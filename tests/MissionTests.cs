@@ -279,7 +279,7 @@ public class MissionTests
         var near = new[] { new Vector3(0, 0, 4), new Vector3(3, 0, 8) }.Select(p => FastPoolManager.GetPool(4692).FastInstantiate(p, Quaternion.identity)).ToArray();
         GameObject far = FastPoolManager.GetPool(4692).FastInstantiate(new Vector3(0, 0, 16), Quaternion.identity);
         foreach (GameObject z in near.Append(far))
-            z.GetComponent<ZombieBehavior>().Target = Engine.Find("SpawnPositions/Plain1").transform;
+            z.GetComponent<ZombieBehavior>().Target = Engine.Find("SpawnPositions").transform;
         vp_LocalPlayer.Camera.SetRotation(new Vector2(0, 0));
         Engine.Click("Grenade");
         Assert.Equal("4", Text("GrenadeAmount"));

@@ -42,7 +42,8 @@ public class ZombieTests
     public void J24_BatchesSpawnAtPointsAndTheCountFollows()
     {
         World.EnterLevel("Defend");
-        Engine.Run(1);
+        // The first batch retries its draws of held points, so it takes a while to be placed.
+        Engine.Run(20);
         int before = H.zombieAmountInGame;
         Assert.Equal(Object.FindObjectsOfType<ZombieBehavior>().Length, before);
         // Held points: a zombie already there makes every draw of them a miss.
@@ -52,7 +53,7 @@ public class ZombieTests
         held[2].GetComponent<Door2>().SetSpawned(true);
         var earlier = new HashSet<ZombieBehavior>(Object.FindObjectsOfType<ZombieBehavior>());
         Game.StartCoroutine(Game.SpawnZombie(30));
-        for (int f = 0; f < 900 && H.zombieAmountInGame < before + 30; f++)
+        for (int f = 0; f < 3600 && H.zombieAmountInGame < before + 30; f++)
             Engine.Frame();
         Assert.DoesNotContain(Object.FindObjectsOfType<ZombieBehavior>(), z => !earlier.Contains(z) && held.Contains(z.Target));
         Assert.Equal(before + 30, H.zombieAmountInGame);
@@ -62,6 +63,18 @@ public class ZombieTests
         one.GetComponent<ZombieHealth>().deathEnd();
         Assert.Equal(before + 29, H.zombieAmountInGame);
         Assert.False(one.gameObject.activeSelf);
+
+        // Every point sends its zombie in by one of the approaches (or it already chases); the batch
+        // killed, the next comes.
+        string[] approaches = { "Obstacle", "Vault", "Crawl", "Door", "Crawl2", "Door2" };
+        void AllApproach() => Assert.All(Object.FindObjectsOfType<ZombieBehavior>(), z => Assert.True(z.Target == null || approaches.Contains(z.Target.tag)));
+        AllApproach();
+        foreach (ZombieHealth z in Object.FindObjectsOfType<ZombieHealth>())
+            z.deathEnd();
+        Assert.Equal(0, H.zombieAmountInGame);
+        Engine.Run(8);
+        Assert.InRange(H.zombieAmountInGame, 15, 24);
+        AllApproach();
     }
 
     [Fact]
@@ -76,8 +89,8 @@ public class ZombieTests
         crawl2.SetSpawned(true);
         GameObject c2 = FastPoolManager.GetPool(3754).FastInstantiate(crawl2Point.position, crawl2Point.rotation);
         c2.GetComponent<ZombieBehavior>().Target = crawl2Point;
-        c2.GetComponent<ZombieInformation>().SpawnPositionIndex = 6;
-        Game.SpawnPositions[6].available = false;
+        c2.GetComponent<ZombieInformation>().SpawnPositionIndex = 4;
+        Game.SpawnPositions[4].available = false;
 
         Engine.Run(4);
         foreach (var z in zombies.Values.Append(c2.GetComponent<ZombieBehavior>()))
@@ -87,7 +100,7 @@ public class ZombieTests
         Assert.DoesNotContain("Vault", zombies["Door"].GetComponent<Animator>().triggers);
         Assert.Contains("Crawl2", c2.GetComponent<Animator>().triggers);
         Assert.False(crawl2.spawned);
-        Assert.True(Game.SpawnPositions[6].available);
+        Assert.True(Game.SpawnPositions[4].available);
         Assert.True(zombies["Vault"].GetComponent<UnityEngine.AI.NavMeshAgent>().enabled);
     }
 
@@ -100,7 +113,7 @@ public class ZombieTests
         connected.Spawned = true;
         GameObject z = FastPoolManager.GetPool(4692).FastInstantiate(point.position, Quaternion.identity);
         z.GetComponent<ZombieBehavior>().Target = point;
-        z.GetComponent<ZombieInformation>().SpawnPositionIndex = 5;
+        z.GetComponent<ZombieInformation>().SpawnPositionIndex = 3;
         Animator animator = z.GetComponent<Animator>();
         Engine.Run(5);
         Assert.Contains("Demolish", animator.triggers);

@@ -65,15 +65,12 @@ public static partial class Game
         Transform start = Obj("PlayerStart").transform;
         Transform spawns = Obj("SpawnPositions").transform;
         Obstacle barricade = Barricade(new Vector3(0, 0, -19));
-        SpawnPoint(spawns, "Plain1", "Untagged", new Vector3(0, 0, 25), 1);
-        SpawnPoint(spawns, "Plain2", "Untagged", new Vector3(-20, 0, 15), 1);
         SpawnPoint(spawns, "Vault", "Vault", new Vector3(18, 0, 18), 3);
         SpawnPoint(spawns, "Crawl", "Crawl", new Vector3(-18, 0, -10), 3);
         SpawnPoint(spawns, "Door", "Door", new Vector3(20, 0, -12), 3);
         Add<ConnectedObstacle>(SpawnPoint(spawns, "Obstacle", "Obstacle", new Vector3(0, 0, -25), 5), new { Obstacle = barricade });
         Add<Crawl2>(SpawnPoint(spawns, "Crawl2", "Crawl2", new Vector3(-25, 0, 0), 0.4f));
         Add<Door2>(SpawnPoint(spawns, "Door2", "Door2", new Vector3(25, 0, 5), 0.4f));
-        SpawnPoint(spawns, "Plain3", "Untagged", new Vector3(10, 0, 28), 1);
         Transform[] missionSpawns = Ring("MissionSpawn", 12, 0), destroySpawns = Ring("DestroySpawn", 14, 30), destroyNavigation = Ring("DestroyNavigation", 12, 30);
         Transform[] missionTargets = { Obj("MissionTarget1").transform, Obj("MissionTarget2").transform };
         missionTargets[0].position = new Vector3(0, 0, 6);
@@ -261,8 +258,9 @@ public static partial class Game
         Add<CustomFPSCounter>(Obj("FPSCounter", ui), new { fpsText = Tmp("FPS", ui) });
         Labelled("Money", ui, "MoneyText");
         Img("DamageEffect", ui);
-        Img("Vignette", ui);
-        Img("LowHealthSkull", ui);
+        // The low-health overlays start clear; the HUD fades them in.
+        Img("Vignette", ui).color = new Color(1, 1, 1, 0);
+        Img("LowHealthSkull", ui).color = new Color(1, 1, 1, 0);
         Group("PainkillerIndicator", ui);
         GameObject splatters = Obj("Splatters", ui);
         for (int i = 0; i < 3; i++)

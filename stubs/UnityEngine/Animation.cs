@@ -11,7 +11,8 @@ namespace UnityEngine
     {
         readonly Dictionary<string, List<(string method, float time, float loop)>> clipEvents = new Dictionary<string, List<(string, float, float)>>();
         readonly List<(string method, float at, float loop)> pending = new List<(string, float, float)>();
-        readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
+        // Each clone keeps its own parameters: Instantiate does not copy them.
+        [System.NonSerialized] readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
 
         public bool applyRootMotion { get; set; }
         /// <summary>Every trigger set, in order.</summary>
