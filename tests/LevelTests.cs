@@ -128,15 +128,27 @@ public class LevelTests
     public void J33_PauseResumeSettingsAndTheMainMenuModal()
     {
         World.EnterLevel("Defend");
+        float health = vp_LocalPlayer.Health;
+        for (int f = 0; f < 3600 && vp_LocalPlayer.Health == health; f++)
+            Engine.Frame();
         Engine.Click("PauseButton");
         Engine.Run(0.5f);
         Assert.True(H.Paused);
         Assert.Equal(0f, Clock("RootParent"));
         Assert.True(World.Active("PauseMenu"));
+        // Paused next to the zombie that strikes: no blow lands and it stands still; resumed, it strikes again.
+        health = vp_LocalPlayer.Health;
+        Transform near = Object.FindObjectsOfType<ZombieBehavior>().OrderBy(z => Vector3.Distance(z.transform.position, vp_LocalPlayer.Position)).First().transform;
+        Vector3 at = near.position;
+        Engine.Run(10);
+        Assert.Equal(health, vp_LocalPlayer.Health);
+        Assert.Equal(at, near.position);
         Engine.Click("Resume");
         Engine.Run(0.5f);
         Assert.False(H.Paused);
         Assert.Equal(1f, Clock("RootParent"));
+        Engine.Run(1.5f);
+        Assert.True(vp_LocalPlayer.Health < health);
 
         Engine.PressKey(KeyCode.Escape);
         Engine.Run(0.5f);

@@ -601,6 +601,7 @@ public static partial class Game
         }
         foreach (string death in new[] { "headShot", "deadBack", "deadRight", "deadLeft", "deadForth" })
             animator.AddClipEvent(death, "deathEnd", 2.5f);
+        Add<Timeline>(z, new { globalClockKey = "Root" });
         z.AddComponent<ZombieAnimation>();
         z.AddComponent<ZombieHealth>();
         z.AddComponent<ZombieBehavior>();

@@ -2,7 +2,7 @@
 // attach a clip's event (a method name and a time, and for a looping clip its length) to a trigger
 // or a bool; entering that state then sends the method with SendMessage once the time has passed,
 // as an animation event would, again each loop. A new state drops the events still pending from the
-// last one. Root motion moves nothing.
+// last one. Its speed scales the time to the pending events. Root motion moves nothing.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -14,7 +14,11 @@ namespace UnityEngine
         // Each clone keeps its own parameters: Instantiate does not copy them.
         [System.NonSerialized] readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
 
+        float clock;
+
         public bool applyRootMotion { get; set; }
+        /// <summary>How fast its clips play: 0 holds the pending events, 0.5 lands them twice as late.</summary>
+        public float speed { get; set; } = 1;
         /// <summary>Every trigger set, in order.</summary>
         public List<string> triggers { get; } = new List<string>();
 
@@ -48,13 +52,14 @@ namespace UnityEngine
             pending.Clear();
             if (clipEvents.TryGetValue(state, out var list))
                 foreach (var (method, time, loop) in list)
-                    pending.Add((method, Time.time + time, loop));
+                    pending.Add((method, clock + time, loop));
         }
 
         void Engine.ITicking.Tick()
         {
+            clock += Time.deltaTime * speed;
             foreach (var e in pending.ToArray())
-                if (e.at <= Time.time && pending.Remove(e))
+                if (e.at <= clock && pending.Remove(e))
                 {
                     if (e.loop > 0)
                         pending.Add((e.method, e.at + e.loop, e.loop));
