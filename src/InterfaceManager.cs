@@ -2220,8 +2220,8 @@ public class InterfaceManager : MonoBehaviour
 	/// </summary>
 	string FormatSeconds (float seconds)
 	{
-		float _minutes = Mathf.CeilToInt (seconds) / 60;
 		float _seconds = Mathf.CeilToInt (seconds);
+		float _minutes = (int)_seconds / 60;
 
 		while (_seconds > 59f)
 		{

@@ -91,7 +91,6 @@ public class LevelTests
         Engine.Click("ChangeWeapon");
         Assert.Equal(H.D.primaryWeapon, H.CurrentWeaponIndex);
 
-
         int low = 0, normal = 0;
         InterfaceManager.HealthStatusChanged onLow = () => low++, onNormal = () => normal++;
         InterfaceManager.HealthIsLow += onLow;

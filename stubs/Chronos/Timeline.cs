@@ -9,6 +9,7 @@ namespace Chronos
     {
         public string globalClockKey;
 
+        Clock clock;
         NavMeshAgent agent;
         Animator animator;
         float agentSpeed;
@@ -23,7 +24,10 @@ namespace Chronos
 
         private void Update()
         {
-            float timeScale = Timekeeper.instance.Clock(globalClockKey).timeScale;
+            // Looked up at the first frame, when the level's timekeeper is sure to be there.
+            if (clock == null)
+                clock = Timekeeper.instance.Clock(globalClockKey);
+            float timeScale = clock.timeScale;
             if (agent != null)
                 agent.speed = agentSpeed * timeScale;
             if (animator != null)
