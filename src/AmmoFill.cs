@@ -13,6 +13,7 @@ public class AmmoFill : MonoBehaviour
     private Image outer;
     private Image fill;
     private bool isFilling = false;
+    private Coroutine fillRoutine;
     private float timePassed = 0f;
     private WeaponReloader wr;
     /// <summary>
@@ -51,7 +52,7 @@ public class AmmoFill : MonoBehaviour
         }
     }
 
-    private void OnDisable ()
+    private void OnDestroy ()
     {
         if(H.EGameplayType == H.GameplayTypes.arena)
         {
@@ -89,7 +90,7 @@ public class AmmoFill : MonoBehaviour
         isFilling = true;
         StaticManager.isFilling = true;
 
-        StartCoroutine(FillAmmo());
+        fillRoutine = StartCoroutine(FillAmmo());
         ShowFillingUI();
     }
 
@@ -98,6 +99,9 @@ public class AmmoFill : MonoBehaviour
     {
         isFilling = false;
         StaticManager.isFilling = false;
+        // Ends the running loop now, so a StartFilling in the same frame cannot run a second one.
+        if (fillRoutine != null)
+            StopCoroutine(fillRoutine);
     }
 
 

@@ -144,6 +144,11 @@ public class ArmoryManager : MonoBehaviour
 
 				painkillerAmountText.text = H.D.painkillerAmount.ToString ();
 
+			} else {
+				// Not stored: the count and the money go back.
+				H.D.painkillerAmount--;
+				H.CreditMoney (H.painkillerPrice);
+				painkillerProcessingGO.SetActive (false);
 			}
 		});	
 	}
@@ -170,6 +175,11 @@ public class ArmoryManager : MonoBehaviour
 
 				grenadeAmountText.text = H.D.grenadeAmount.ToString ();
 
+			} else {
+				// Not stored: the count and the money go back.
+				H.D.grenadeAmount--;
+				H.CreditMoney (H.grenadePrice);
+				grenadeProcessingGO.SetActive (false);
 			}
 		});	
 	}
@@ -259,7 +269,12 @@ public class ArmoryManager : MonoBehaviour
 
 					weaponProcessingGO.SetActive (false);
 
-				} 
+				} else {
+					// Not stored: the level and the gold go back.
+					H.D.weapons[weaponIndex].currentLevel--;
+					H.CreditGold (get_gold_amount);
+					weaponProcessingGO.SetActive (false);
+				}
 			});
 			mainMenuManager.goldText.text = H.D.gold.ToString ();
 
@@ -313,13 +328,20 @@ public class ArmoryManager : MonoBehaviour
 
 							AndroidNotificationManager.Instance.ScheduleLocalNotification (notification);
 
+						} else {
+							// The process runs on the server and is read at the next sign-in.
+							weaponProcessingGO.SetActive (false);
 						}
 
 					});
 
 
 
-				} 
+				} else {
+					// No process started: the money goes back.
+					H.CreditMoney (get_money_amount);
+					weaponProcessingGO.SetActive (false);
+				}
 			});	
 		}
 		else {
@@ -352,7 +374,11 @@ public class ArmoryManager : MonoBehaviour
 
 					/* CANCEL NOTIFICATION */
 					AndroidNotificationManager.Instance.CancelLocalNotification (ES2.Load<int>("weapon" + weaponIndex.ToString() + "notification"), true);
-				} 
+				} else {
+					// Not finished: the gold goes back.
+					H.CreditGold (payment);
+					weaponProcessingGO.SetActive (false);
+				}
 			});
 		} else {
 			

@@ -105,8 +105,8 @@ public class Authorization : MonoBehaviour
             // No internet
 
             GetPlayerOffline();
-            ShowModule("NO INTERNET CONNECTION\nWAITING FOR CONNECTION");
             ShowOfflinePlayButton();
+            ShowModule("NO INTERNET CONNECTION\nWAITING FOR CONNECTION");
 
             H.EConnectionType = H.ConnectionTypes.offline;
         }
@@ -127,8 +127,8 @@ public class Authorization : MonoBehaviour
             else
             {
                 GetPlayerOffline();
-                ShowModule("NO SERVER CONNECTION\nTRYING AGAIN");
                 ShowOfflinePlayButton();
+                ShowModule("NO SERVER CONNECTION\nTRYING AGAIN");
 
                 // The device has internet but the backend is down, which is recorded as onlyAds,
                 // separate from full offline.
@@ -361,11 +361,12 @@ public class Authorization : MonoBehaviour
 		    else 
 		    {
                 GetPlayerOffline();
-                ShowModule("FAILED TO AUTHENTICATE\nTRYING AGAIN");
                 ShowOfflinePlayButton();
-                // Runs the online/offline check again, so a failed sign-in is retried as long as
-                // the backend stays available.
-                PlayButton();
+                ShowModule("FAILED TO AUTHENTICATE\nTRYING AGAIN");
+                // Runs the online/offline check again after five seconds, so a failed sign-in is
+                // retried as long as the backend stays available, and PLAY OFFLINE can be tapped
+                // meanwhile.
+                Invoke("PlayButton", 5f);
             }	
 	    });
     }
@@ -522,15 +523,15 @@ public class Authorization : MonoBehaviour
             else 
             {
                 GetPlayerOffline();
-				ShowModule("FAILED TO FETCH INFO");
                 ShowOfflinePlayButton();
+				ShowModule("FAILED TO FETCH INFO");
             }
         });
     }
 
     /// <summary>
     /// Send returns before the response arrives, so waitFor holds the scene change until the
-    /// callback has filled in every weapon.
+    /// callback has filled in every weapon. On an error the scene stays and PLAY OFFLINE is offered.
     /// </summary>
     IEnumerator GetWeaponProcesses()
     {
@@ -611,6 +612,12 @@ public class Authorization : MonoBehaviour
                 // Releases the WaitWhile below, so the menu scene opens only after all 22 weapons
                 // are set.
                 waitFor = false;
+            }
+            else
+            {
+                GetPlayerOffline();
+                ShowOfflinePlayButton();
+                ShowModule("FAILED TO FETCH INFO");
             }
         });
 

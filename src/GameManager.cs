@@ -919,8 +919,8 @@ public class GameManager : MonoBehaviour
                 GameObject spawnedZombie = FastPoolManager.GetPool(GetZombie[randomZombie]).FastInstantiate(SpawnPositions[randomSpawnPoint].tr.position, SpawnPositions[randomSpawnPoint].tr.rotation);
                 spawnedZombie.GetComponent<ZombieBehavior>().Target = SpawnPositions[randomSpawnPoint].tr;
                 SpawnPositions[randomSpawnPoint].available = false;
-                // StartCoroutine runs _ToggleAvailable up to its first yield before returning, so
-                // this plain point is marked available again before the loop moves on.
+                // _ToggleAvailable marks this plain point available again only on the next frame,
+                // so later draws in this frame miss it.
                 StartCoroutine(_ToggleAvailable(SpawnPositions[randomSpawnPoint]));
             }
             else
@@ -940,12 +940,12 @@ public class GameManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Sets the point available as soon as it runs.
+    /// Sets the point available on the next frame.
     /// </summary>
     IEnumerator _ToggleAvailable(SpawnPos sPos)
     {
-        sPos.available = true;
         yield return null;
+        sPos.available = true;
     }
 
     public class SpawnPos

@@ -1714,7 +1714,7 @@ public class HPlayer: MonoBehaviour
         db.weapons[2].levels[2].purchaseTimeMinutes = 20;
         db.weapons[2].levels[0].visualDamage = 900;
 		db.weapons[2].levels[1].visualDamage = 1500;
-		db.weapons[2].levels[2].visualDamage = 0;
+		db.weapons[2].levels[2].visualDamage = 2100;
 		db.weapons[2].levels[0].visualRange = 13;
 		db.weapons[2].levels[1].visualRange = 21;
 		db.weapons[2].levels[2].visualRange = 29;

@@ -332,6 +332,7 @@ public class InterfaceManager : MonoBehaviour
 	{
 		PlayerInput.OnCrosshairEnemy -= OnCrosshairEnemy;
 		PlayerInput.OnCrosshairRange -= OnCrosshairRange;
+		vp_FPPlayerDamageHandler.OnPlayerDamage -= Damage;
 		AdvertisementManager.OnDoubleMoney -= DoubleMoneyFunc;
 		if (OnVideoPassiveRegistered)
 			AdvertisementManager.OnVideoPassive -= OnVideoPassive;

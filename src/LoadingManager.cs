@@ -15,7 +15,7 @@ public class LoadingManager : MonoBehaviour
 	
 	void Update ()
 	{
-		loadingPercentage.text = async.progress.ToString();
+		loadingPercentage.text = (async.progress * 100f).ToString("F0") + "%";
 	}
 
 }

@@ -58,6 +58,7 @@ public class MainMenuManager : MonoBehaviour
     public Sprite[] modalSprites;
 
     bool moneyTweening;
+    int moneyToCredit;
     RectTransform modalSelectRect;
 
     Image easyImage, normalImage, hardImage;
@@ -117,6 +118,9 @@ public class MainMenuManager : MonoBehaviour
 
     void OnDisable() {
         AdvertisementManager.OnFreeReward -= FreeRewardFunc;
+        // Leaving the menu before the count-up ends still credits the match's money.
+        if (moneyToCredit > 0)
+            H.CreditMoney(moneyToCredit);
     }
 
     void FreeRewardFunc() {
@@ -237,6 +241,7 @@ public class MainMenuManager : MonoBehaviour
     }
     void EarnMoney() {
         if (H.statsGameplay.earnedMoney > 0) {
+            moneyToCredit = H.statsGameplay.earnedMoney;
             StartCoroutine(MoneyEarnedTextAnim(H.statsGameplay.earnedMoney));
         }
     }
@@ -264,6 +269,7 @@ public class MainMenuManager : MonoBehaviour
         moneyText.text = (H.D.money + moneyEarned).ToString();
         // Money is credited locally before the backend replies. The local save happens only on a
         // successful reply.
+        moneyToCredit = 0;
         H.D.money += moneyEarned;
         moneyTweening = false;
 
@@ -594,6 +600,7 @@ public class MainMenuManager : MonoBehaviour
                 H.D.level++;
                 ES2.Save<int>(H.D.level, "pLevel");
                 levelText.text = "LEVEL " + H.D.level.ToString();
+                UpdateXPBar();
                 rankImage.sprite = Resources.Load<Sprite>("rankSprites/" + H.D.level.ToString());
                 // The player banner slides in over 0.15 s and starts sliding out 1.5 s later. At
                 // 0.8 + 1.5 + 0.15 = 2.45 s it is gone, just before the zombie banner starts at

@@ -40,6 +40,7 @@ public class SceneLoader : MonoBehaviour {
 		randomInfos [1] = "Audio Volumes Can Be Changed From Settings Menu";
 		randomInfos [2] = "Control Options Can Be Changed From Settings Menu";
 		randomInfos [3] = "You Can Open Settings Menu By Pausing The Game";
+		randomInfos [4] = "Repair The Barricades To Hold The Zombies Back";
 		randomInfos [5] = "Zombies Will Be Harder To Kill When You Level Up";
 		randomInfos [6] = "Level Up To Unlock New Weapons";
 		randomInfos [7] = "Get Xp Boost From Shop To Earn Double XP Permanently";

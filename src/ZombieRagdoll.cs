@@ -12,6 +12,8 @@ public class ZombieRagdoll : MonoBehaviour {
 
     private void OnEnable()
     {
+        // A new life from the pool starts without the last one's grenade.
+        diedFromGrenade = false;
         GetComponent<ZombieHealth>().OnRagdollDeath += OnRagdollDeath;
     }
 

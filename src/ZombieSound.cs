@@ -10,9 +10,10 @@ public class ZombieSound : MonoBehaviour {
 
     private bool processMoan = true;
 
-    // Use this for initialization
-    void Awake ()
+    // Runs on every spawn, so a pooled zombie moans again in each new life.
+    void OnEnable ()
     {
+        processMoan = true;
         audioSource = GetComponent<AudioSource>();
         isFemale = GetComponent<ZombieInformation>().isFemale;
 

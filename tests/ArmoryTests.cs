@@ -69,6 +69,14 @@ public class ArmoryTests
         Assert.Equal(1000 - price, H.D.gold);
         Assert.Equal("Level 2", World.Text("WeaponLevel"));
 
+        // The server refuses the level: the level and the gold go back, the overlay goes.
+        GSBackend.Record.Remove("weapon5Level");
+        Engine.Click("BuyGold");
+        Engine.Run(0.05f);
+        Assert.Equal(2, H.D.weapons[5].currentLevel);
+        Assert.Equal(1000 - price, H.D.gold);
+        Assert.False(World.Active("WeaponProcessing"));
+
         GiveGold(0);
         Engine.Click("BuyGold");
         Assert.True(World.Active("ToShopModal"));
@@ -84,7 +92,17 @@ public class ArmoryTests
         OpenArmory();
         HWeaponLevel tier1 = H.D.weapons[0].levels[1];
         long total = (tier1.purchaseTimeHours * 60 + tier1.purchaseTimeMinutes) * 60 * 1000L;
-                Engine.Click("Weapon0");
+        Engine.Click("Weapon0");
+        // The backend drops out: nothing is spent or started, and the overlay goes.
+        Engine.Click("BuyMoney");
+        GSBackend.Reachable = false;
+        Engine.Run(0.1f);
+        Assert.False(World.Active("WeaponProcessing"));
+        Assert.False(H.D.weapons[0].isInProcess);
+        Assert.Equal(25000, H.D.money);
+        GSBackend.Reachable = true;
+        Assert.False(GS.Available);
+        Engine.Run(1.1f);
         Engine.Click("BuyMoney");
         Engine.Run(0.1f);
         Assert.True(H.D.weapons[0].isInProcess);
@@ -117,6 +135,15 @@ public class ArmoryTests
         Engine.Click("BuyMoney");
         Engine.Run(0.1f);
         int payment = (int)(H.weaponProcessCountdown[0] / 3600000) * 20 + 15;
+        // The server refuses the level: the gold goes back and the process goes on.
+        GSBackend.Record.Remove("weapon0Level");
+        Engine.Click("FinishNow");
+        Engine.Run(0.05f);
+        Assert.Equal(500, H.D.gold);
+        Assert.True(H.D.weapons[0].isInProcess);
+        Assert.False(World.Active("WeaponProcessing"));
+
+        GSBackend.Record["weapon0Level"] = 1L;
         Engine.Click("FinishNow");
         Engine.Run(0.05f);
         Assert.Equal(500 - payment, H.D.gold);
@@ -137,6 +164,15 @@ public class ArmoryTests
         Assert.Equal("6", World.Text("PainkillerAmount"));
         Assert.Equal(25000 - H.grenadePrice - H.painkillerPrice, H.D.money);
         Assert.Equal(6L, GSBackend.Record["gAmount"]);
+
+        // The backend drops out: the counts stay and the spinners go.
+        Engine.Click("BuyGrenade");
+        Engine.Click("BuyPainkiller");
+        GSBackend.Reachable = false;
+        Engine.Run(0.05f);
+        Assert.Equal(6, H.D.grenadeAmount);
+        Assert.Equal(6, H.D.painkillerAmount);
+        Assert.False(World.Active("GrenadeProcessing") || World.Active("PainkillerProcessing"));
 
         H.D.money = 100;
         Engine.Click("BuyGrenade");

@@ -37,7 +37,7 @@ public class LoadingTests
             Engine.Frame();
             shown.Add(percentage.text);
         }
-        Assert.Equal(new[] { "0", "0.1", "0.2", "0.3", "0.4" }, shown);
+        Assert.Equal(new[] { "0%", "10%", "20%", "30%", "40%" }, shown);
         Engine.Run(0.2f);
         Assert.Equal("Authorization", World.Scene);
     }

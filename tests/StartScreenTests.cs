@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using GameSparks.Core;
 using UnityEngine;
 using UnityEngine.UI;
@@ -74,10 +75,9 @@ public class StartScreenTests
         Assert.Equal(1L, GSBackend.Record["weapon0Level"]);
     }
 
-    [Fact]
-    public void J2_ReturningPlayerReadsProgressAndProcessesFromTheServer()
+    /// <summary>An account on the server with progress, levels and one weapon in process.</summary>
+    static void ReturningPlayer()
     {
-        World.Start(1);
         GSBackend.AccountExists = true;
         var record = new Dictionary<string, object>
         {
@@ -91,6 +91,13 @@ public class StartScreenTests
             record[$"w{i}StartTime"] = i == 3 ? 123456L : 0L;
         }
         GSBackend.Record = record;
+    }
+
+    [Fact]
+    public void J2_ReturningPlayerReadsProgressAndProcessesFromTheServer()
+    {
+        World.Start(1);
+        ReturningPlayer();
         SignIn();
         Assert.True(World.RunUntilScene("MainMenu_test"));
         Assert.Equal(7, H.D.level);
@@ -148,8 +155,10 @@ public class StartScreenTests
         SignIn();
         GSBackend.Reachable = false;
         Engine.Frame();
-        Assert.Equal(H.ConnectionTypes.onlyAds, H.EConnectionType);
         Assert.True(ES2.Exists("pLevel"));
+        // The sign-in is tried again after five seconds, here with the backend gone.
+        Engine.Run(5);
+        Assert.Equal(H.ConnectionTypes.onlyAds, H.EConnectionType);
         TapPlayOffline();
 
         World.Start(1);
@@ -159,6 +168,19 @@ public class StartScreenTests
         Assert.Equal("PROCESSING PLAYER INFO", Info);
         GSBackend.Reachable = false;
         Engine.Run(0.1f);
+        Assert.Equal("Authorization", World.Scene);
+        TapPlayOffline();
+
+        // The player's data comes, the weapon processes fail.
+        World.Start(1);
+        ReturningPlayer();
+        H.D.level = 0;
+        SignIn();
+        for (int f = 0; f < 60 && H.D.level != 7; f++)
+            Engine.Frame();
+        GSBackend.Reachable = false;
+        Engine.Run(0.1f);
+        Assert.Equal("FAILED TO FETCH INFO", Info);
         Assert.Equal("Authorization", World.Scene);
         TapPlayOffline();
     }
@@ -200,6 +222,7 @@ public class StartScreenTests
         Assert.Equal(new[] { 0, 10, 20 }, new[] { H.D.weapons[0].levels[0].purchaseTimeMinutes, H.D.weapons[0].levels[1].purchaseTimeMinutes, H.D.weapons[0].levels[2].purchaseTimeMinutes });
         Assert.Equal(new[] { 5, 10, 20 }, new[] { H.D.weapons[1].levels[0].purchaseTimeMinutes, H.D.weapons[1].levels[1].purchaseTimeMinutes, H.D.weapons[1].levels[2].purchaseTimeMinutes });
         Assert.Equal(40, H.D.weapons[21].levels[2].purchaseTimeMinutes);
+        Assert.Equal(new[] { 900f, 1500f, 2100f }, H.D.weapons[2].levels.Select(l => l.visualDamage));
     }
 
     [Fact]

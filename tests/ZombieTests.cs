@@ -72,7 +72,9 @@ public class ZombieTests
         foreach (ZombieHealth z in Object.FindObjectsOfType<ZombieHealth>())
             z.deathEnd();
         Assert.Equal(0, H.zombieAmountInGame);
-        Engine.Run(8);
+        // A plain point takes one zombie a frame, so a batch is placed over some seconds.
+        for (int f = 0; f < 1800 && H.zombieAmountInGame < 15; f++)
+            Engine.Frame();
         Assert.InRange(H.zombieAmountInGame, 15, 24);
         AllApproach();
     }
@@ -203,8 +205,14 @@ public class ZombieTests
         Engine.Run(2.5f);
         Assert.False(head.gameObject.activeSelf);
 
-        // Facing the player, the body falls back; half turned away, it falls as a ragdoll.
+        // Facing the player, the body falls back; half turned away, it falls as a ragdoll. Back
+        // from the pool, the first body moans again.
         ZombieBehavior facing = Spawn(new Vector3(0, 0, 5), 180);
+        Assert.Same(head, facing);
+        voice.Stop();
+        voice.clip = null;
+        Engine.Run(2.1f);
+        Assert.Contains(voice.clip, StaticManager.instance.soundManager.Zm_Moan);
         facing.GetComponent<ZombieHealth>().Health = 100;
         ShootAt(Part(facing, "Hips"));
         Assert.True(facing.GetComponent<Animator>().GetBool("deadBack"));
@@ -216,12 +224,19 @@ public class ZombieTests
         Assert.Equal(Part(turned, "Head"), ragdoll.transform.Find("Head").position);
         Assert.Equal(3, H.statsGameplay.killed);
 
-        // A grenade kills once, however often the blast reaches the body.
-        ZombieBehavior blown = Spawn(new Vector3(3, 0, 5), 0);
+        // A grenade kills once, however often the blast reaches the body, and throws its ragdoll;
+        // the body's next ragdoll lies still.
+        ZombieBehavior blown = Spawn(new Vector3(3, 0, 5), 0, "Untagged", 0, 3754);
         blown.GetComponent<ZombieHealth>().GrenadeDeath(Vector3.zero);
         blown.GetComponent<ZombieHealth>().GrenadeDeath(Vector3.zero);
         Assert.Equal(4, H.statsGameplay.killed);
         Assert.Equal(4 * d.xpKill, H.statsGameplay.earnedXP);
+        ZombieBehavior again = Spawn(new Vector3(2, 0, 5), 45, "Untagged", 0, 3754);
+        Assert.Same(blown, again);
+        again.GetComponent<ZombieHealth>().Health = 100;
+        ShootAt(Part(again, "Hips"));
+        Assert.Equal(3, Object.FindObjectsOfType<RagdollScript>().Length);
+        Assert.Single(Object.FindObjectsOfType<RagdollScript>(), r => r.GetComponentsInChildren<Rigidbody>().Any(b => !b.isKinematic));
     }
 
     [Fact]
