@@ -870,8 +870,7 @@ public class ArmoryManager : MonoBehaviour
 
 		/* SWAP WEAPON INDEXES */
 		int temp = H.D.primaryWeapon;
-		int temp2 = H.D.secondaryWeapon;
-		H.D.primaryWeapon = temp2;
+		H.D.primaryWeapon = H.D.secondaryWeapon;
 		H.D.secondaryWeapon = temp;	
 
 

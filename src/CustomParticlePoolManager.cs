@@ -25,7 +25,7 @@ public class CustomParticlePoolManager : MonoBehaviour {
 
 		for (int i = 0; i < explosionPoolSize; i++) {
 			// Each slot gets a random variant once, so a slot always replays the same effect.
-			GameObject obj = Instantiate (grenadeExplosions [Random.Range(0 , grenadeExplosions.Length)]) as GameObject;
+			GameObject obj = Instantiate (grenadeExplosions [Random.Range(0 , grenadeExplosions.Length)]);
 			explosionPool [i] = obj;
 			// False marks a slot as free; true means its effect is still playing.
 			explosionPoolDict [i] = false;
@@ -66,7 +66,7 @@ public class CustomParticlePoolManager : MonoBehaviour {
 			}
 		} else {
 			// All slots busy: spawn a one-off at the position and destroy it after the same 1.8 s.
-			GameObject obj = Instantiate (grenadeExplosions [Random.Range(0 , grenadeExplosions.Length)] , position , Quaternion.identity) as GameObject;
+			GameObject obj = Instantiate (grenadeExplosions [Random.Range(0 , grenadeExplosions.Length)] , position , Quaternion.identity);
 			obj.GetComponent<ParticleSystem> ().Stop ();
 			obj.GetComponent<ParticleSystem> ().Play ();
 			StartCoroutine (DestroyThisParticle (obj));

@@ -108,7 +108,7 @@ public class GameManager : MonoBehaviour
 
     private void CreateGameEnvironment()
     {
-        var player = Instantiate(__Player, _PlayerStartPosition.position, Quaternion.identity) as GameObject;
+        var player = Instantiate(__Player, _PlayerStartPosition.position, Quaternion.identity);
 
         WeaponsGO = new GameObject[24];
         // The first 22 slots are found by H.D.weapons[i].inventoryName. Their order must match
@@ -122,24 +122,24 @@ public class GameManager : MonoBehaviour
         WeaponsGO[22] = player.transform.GetChild(0).FindChild("26_GRENADE").gameObject;
         WeaponsGO[23] = player.transform.GetChild(0).FindChild("27_KNIFE").gameObject;
 
-        StaticManager.instance.interfaceManager.TCKCanvas = Instantiate(__TCKCanvas) as GameObject;
+        StaticManager.instance.interfaceManager.TCKCanvas = Instantiate(__TCKCanvas);
         StaticManager.instance.interfaceManager.TCKCanvas.transform.localScale = Vector3.one;
-        StaticManager.instance.interfaceManager.UICanvas = Instantiate(__UICanvas) as GameObject;
+        StaticManager.instance.interfaceManager.UICanvas = Instantiate(__UICanvas);
         StaticManager.instance.interfaceManager.UICanvas.transform.localScale = Vector3.one;
         StaticManager.instance.interfaceManager.weaponReloader = player.GetComponent<WeaponReloader>();
 
-        var initFade = Instantiate(__OpeningFade) as GameObject;
+        var initFade = Instantiate(__OpeningFade);
         initFade.transform.localScale = Vector3.one ;
         StaticManager.instance.interfaceManager.initialFade = initFade.GetComponent<CanvasGroup>();
 
-        _SpecialObjects = Instantiate(__SpecialObjects) as GameObject;
-        _NavMeshArrowCamera = Instantiate(__NavMeshArrorCamera) as GameObject;
+        _SpecialObjects = Instantiate(__SpecialObjects);
+        _NavMeshArrowCamera = Instantiate(__NavMeshArrorCamera);
 
         Instantiate(__TimeKeeper);
         Instantiate(__EventSystem);
         Instantiate(__PlayerInteraction);
 
-        _PlayerNavAgent = Instantiate(__PlayerNavAgent, _PlayerStartPosition.position, Quaternion.identity) as GameObject;
+        _PlayerNavAgent = Instantiate(__PlayerNavAgent, _PlayerStartPosition.position, Quaternion.identity);
         // Mission props are taken by child position under the special objects prefab. Reordering
         // its children swaps the roles given to each prop.
         supplySpawnPrefab = _SpecialObjects.transform.GetChild(0).gameObject;
@@ -158,7 +158,7 @@ public class GameManager : MonoBehaviour
 
         StaticManager.instance.panelIndicator = StaticManager.instance.interfaceManager.UICanvas.transform.FindChild("IndicatorPanel").transform;
         StaticManager.instance.navArrowBehavior = StaticManager.instance.interfaceManager.UICanvas.transform.FindChild("NavArrow").GetChild(0).GetComponent<NavArrowBehavior>();
-        StaticManager.instance.navArrowBehavior.arrowMesh = _NavMeshArrowCamera.transform.GetChild(0).transform;
+        StaticManager.instance.navArrowBehavior.arrowMesh = _NavMeshArrowCamera.transform.GetChild(0);
         StaticManager.instance.playerNavMesh = _PlayerNavAgent.GetComponent<PlayerNavMeshAgent>();
 
         // The slider is found by a fixed child path under PauseMenu. Any change to that hierarchy

@@ -1244,7 +1244,7 @@ public class InterfaceManager : MonoBehaviour
 		else
 		{
 			// 180-0 starting at 180
-			_position = -1 * (180 - (((float)180 / (4 * _segment)) * analogCounter));
+			_position = -1 * (180 - ((180f / (4 * _segment)) * analogCounter));
 		}
 
 		analogTimer.transform.GetChild (0).GetChild (0).eulerAngles = (new Vector3(0,0,_position));
@@ -1326,10 +1326,10 @@ public class InterfaceManager : MonoBehaviour
 		Crosshair_Section_A = UICanvas.transform.FindChild("Crosshair").gameObject;
 		crosshairLines = new RectTransform[5];
 		crosshairLines [0] = Crosshair_Section_A.GetComponent<RectTransform> ();
-		crosshairLines [1] = (RectTransform)Crosshair_Section_A.transform.GetChild (0).GetComponent<RectTransform> ();
-		crosshairLines [2] = (RectTransform)Crosshair_Section_A.transform.GetChild (1).GetComponent<RectTransform> ();
-		crosshairLines [3] = (RectTransform)Crosshair_Section_A.transform.GetChild (2).GetComponent<RectTransform> ();
-		crosshairLines [4] = (RectTransform)Crosshair_Section_A.transform.GetChild (3).GetComponent<RectTransform> ();
+		crosshairLines [1] = Crosshair_Section_A.transform.GetChild (0).GetComponent<RectTransform> ();
+		crosshairLines [2] = Crosshair_Section_A.transform.GetChild (1).GetComponent<RectTransform> ();
+		crosshairLines [3] = Crosshair_Section_A.transform.GetChild (2).GetComponent<RectTransform> ();
+		crosshairLines [4] = Crosshair_Section_A.transform.GetChild (3).GetComponent<RectTransform> ();
 
 		outOfRangeLines = UICanvas.transform.FindChild ("CrosshairOutOfRange").gameObject;
 		Crosshair_Section_B = outOfRangeLines;
@@ -1547,7 +1547,7 @@ public class InterfaceManager : MonoBehaviour
 		if (weaponReloader.grenade)
 			return;
 		
-		float _magAmmoCount = (float)vp_LocalPlayer.Inventory.GetAmmoInCurrentWeapon ();
+		float _magAmmoCount = vp_LocalPlayer.Inventory.GetAmmoInCurrentWeapon ();
 		float _internalAmmoCount = 0f;
 
 		if (H.CurrentWeaponIndex.Equals (H.D.primaryWeapon))
@@ -1555,8 +1555,8 @@ public class InterfaceManager : MonoBehaviour
 			_internalAmmoCount = vp_LocalPlayer.Inventory.GetUnitCount (H.PrimaryUnitType);
 			ammoInternal.text = _internalAmmoCount.ToString ();
 			// The fill is the magazine count over magazine capacity, so 15 of 30 gives 0.5.
-			float _ammoAmountRatio = (float)_magAmmoCount / H.PrimaryWeaponMagCapacity;
-			ammoVisualizer.fillAmount = (float)_ammoAmountRatio;
+			float _ammoAmountRatio = _magAmmoCount / H.PrimaryWeaponMagCapacity;
+			ammoVisualizer.fillAmount = _ammoAmountRatio;
 
 			if (_internalAmmoCount == 0)
 				ammoInternal.color = Color.red;
@@ -1568,8 +1568,8 @@ public class InterfaceManager : MonoBehaviour
 		{
 			_internalAmmoCount = vp_LocalPlayer.Inventory.GetUnitCount (H.SecondaryUnitType);
 			ammoInternal.text = _internalAmmoCount.ToString ();
-			float _ammoAmountRatio = (float)_magAmmoCount / H.SecondaryWeaponMagCapacity;
-			ammoVisualizer.fillAmount = (float)_ammoAmountRatio;
+			float _ammoAmountRatio = _magAmmoCount / H.SecondaryWeaponMagCapacity;
+			ammoVisualizer.fillAmount = _ammoAmountRatio;
 
 			if (_internalAmmoCount == 0)
 				ammoInternal.color = Color.red;
@@ -1609,8 +1609,8 @@ public class InterfaceManager : MonoBehaviour
 
 	public void ShowFillAmmoUI (AmmoFill _af)
 	{
-		float _primCount = (float)vp_LocalPlayer.Inventory.GetInternalUnitBank (H.PrimaryUnitType).Count;
-		float _secInternalCount = (float)vp_LocalPlayer.Inventory.GetInternalUnitBank (H.SecondaryUnitType).Count;
+		float _primCount = vp_LocalPlayer.Inventory.GetInternalUnitBank (H.PrimaryUnitType).Count;
+		float _secInternalCount = vp_LocalPlayer.Inventory.GetInternalUnitBank (H.SecondaryUnitType).Count;
 		UpdateFillAmmoUI (_primCount, _secInternalCount);
 		_fillAmmoFillScale = Vector3.one;
 		_fillAmmoFillScale.x = 0f;
@@ -1622,7 +1622,7 @@ public class InterfaceManager : MonoBehaviour
 	void InitFillAmmoUI ()
 	{
 		FillAmmoUI = UICanvas.transform.FindChild ("InteractUI").GetChild (1);
-		FillAmmoFill = (Image)FillAmmoUI.GetChild (1).GetChild (0).GetComponent<Image> ();
+		FillAmmoFill = FillAmmoUI.GetChild (1).GetChild (0).GetComponent<Image> ();
 		FillAmmoInfoText = FillAmmoUI.GetChild (2).GetComponent<TextMeshProUGUI> ();
 	}
 
@@ -1637,7 +1637,7 @@ public class InterfaceManager : MonoBehaviour
 	/// </summary>
 	public void UpdateFillAmmoUI (float p, float s)
 	{
-		float _ratio = (p + s) / (float)totalCap;
+		float _ratio = (p + s) / totalCap;
 		if (_ratio < 1f)
 		{
 			FillAmmoInfoText.text = "Refilling " + (_ratio * 100).ToString ("F0") + "%";
