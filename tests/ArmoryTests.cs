@@ -18,7 +18,7 @@ public class ArmoryTests
     }
 
     [Fact]
-    public void J16_TabsListMarksDetailsAndSelection()
+    public void TabsListMarksDetailsAndSelection()
     {
         World.OpenMenu();
         H.D.weapons[3].isInProcess = true;
@@ -54,7 +54,7 @@ public class ArmoryTests
     }
 
     [Fact]
-    public void J17_GoldUpgradeIsSavedAndTooLittleGoldOpensTheShopModal()
+    public void GoldUpgradeIsSavedAndTooLittleGoldOpensTheShopModal()
     {
         OpenArmory();
         GiveGold(1000);
@@ -87,7 +87,7 @@ public class ArmoryTests
     }
 
     [Fact]
-    public void J18_MoneyUpgradeRunsAServerProcess()
+    public void MoneyUpgradeRunsAServerProcess()
     {
         OpenArmory();
         HWeaponLevel tier1 = H.D.weapons[0].levels[1];
@@ -127,7 +127,7 @@ public class ArmoryTests
     }
 
     [Fact]
-    public void J18_FinishNowPaysGoldByTheHoursLeft()
+    public void FinishNowPaysGoldByTheHoursLeft()
     {
         OpenArmory();
         GiveGold(500);
@@ -153,7 +153,7 @@ public class ArmoryTests
     }
 
     [Fact]
-    public void J19_GrenadesAndPainkillersCostMoney()
+    public void GrenadesAndPainkillersCostMoney()
     {
         OpenArmory();
         Engine.Click("BuyGrenade");
@@ -182,7 +182,7 @@ public class ArmoryTests
     }
 
     [Fact]
-    public void J20_EquipOrSwapTheLoadout()
+    public void EquipOrSwapTheLoadout()
     {
         World.OpenMenu();
         H.D.weapons[2].currentLevel = 1;

@@ -13,7 +13,7 @@ public class LevelTests
     static TextMeshProUGUI Tmp(string path) => World.Get<TextMeshProUGUI>(path);
 
     [Fact]
-    public void J22_LevelStartBuildsThePlayerWeaponsAndMission()
+    public void LevelStartBuildsThePlayerWeaponsAndMission()
     {
         World.EnterLevel("Supply", "Day2", () => { H.D.grenadeAmount = 25; H.D.painkillerAmount = 3; });
         GameManager game = StaticManager.instance.gameManager;
@@ -44,7 +44,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void J32_HudAmmoPainkillerWeaponSwitchCrosshairHealthAndDamage()
+    public void HudAmmoPainkillerWeaponSwitchCrosshairHealthAndDamage()
     {
         World.EnterLevel("Defend");
         Assert.Equal(0f, World.Get<Image>("LowHealthSkull").color.a);
@@ -124,7 +124,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void J33_PauseResumeSettingsAndTheMainMenuModal()
+    public void PauseResumeSettingsAndTheMainMenuModal()
     {
         World.EnterLevel("Defend");
         float health = vp_LocalPlayer.Health;
@@ -182,7 +182,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void J33_C2HasTheFixedLayout()
+    public void C2HasTheFixedLayout()
     {
         World.EnterLevel("Defend", "C2");
         Assert.Equal(H.ControlType._fixed, H.EControlType);
@@ -191,7 +191,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void J34_AWonMatchEndScreenBoostVideoAndCredit()
+    public void AWonMatchEndScreenBoostVideoAndCredit()
     {
         World.EnterLevel("Assault");
         H.MoneyBoost = 1;
@@ -226,7 +226,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void J34_ALostMatchOffersRetryAndEnd()
+    public void ALostMatchOffersRetryAndEnd()
     {
         World.EnterLevel("Power");
         for (int delivery = 0; delivery < 2; delivery++)
@@ -250,7 +250,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void J36_AimSensitivityFromThePauseMenu()
+    public void AimSensitivityFromThePauseMenu()
     {
         World.EnterLevel("Defend");
         Assert.Equal(MainMenuManager.SensitivityValue, Hud.aimRight.sensitivity);

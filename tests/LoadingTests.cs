@@ -7,7 +7,7 @@ using Xunit;
 public class LoadingTests
 {
     [Fact]
-    public void J4_OpenSceneGoesThroughLoadingSceneWithATip()
+    public void OpenSceneGoesThroughLoadingSceneWithATip()
     {
         World.Start(1);
         SceneLoader.OpenScene("Splash");
@@ -27,7 +27,7 @@ public class LoadingTests
     }
 
     [Fact]
-    public void J4_LoadingManagerShowsTheProgressOfBuildIndexOne()
+    public void LoadingManagerShowsTheProgressOfBuildIndexOne()
     {
         World.Start(0);
         var shown = new List<string>();

@@ -6,7 +6,7 @@ using Xunit;
 public class MainMenuTests
 {
     [Fact]
-    public void J7_WindowsBackEscapeAndTheQuitModal()
+    public void WindowsBackEscapeAndTheQuitModal()
     {
         World.OpenMenu();
         Assert.True(World.Active("MissionTypes") && World.Active("Quit") && !World.Active("Back"));
@@ -53,7 +53,7 @@ public class MainMenuTests
     }
 
     [Fact]
-    public void J8_DifficultyIsShownSavedAndRestored()
+    public void DifficultyIsShownSavedAndRestored()
     {
         World.OpenMenu();
         Engine.Click("Assault");
@@ -77,7 +77,7 @@ public class MainMenuTests
     [InlineData("Night2", "Level2_Night", H.ControlType.standard)]
     [InlineData("Day3", "Level3", H.ControlType.standard)]
     [InlineData("C2", "C2", H.ControlType._fixed)]
-    public void J9_PlayOpensTheMapsLevelThroughTheLoadingScene(string map, string level, H.ControlType control)
+    public void PlayOpensTheMapsLevelThroughTheLoadingScene(string map, string level, H.ControlType control)
     {
         World.OpenMenu();
         H.ESuccess = H.SuccessTypes.won;
@@ -93,7 +93,7 @@ public class MainMenuTests
     }
 
     [Fact]
-    public void J10_SettingsAreSavedAndReadBack()
+    public void SettingsAreSavedAndReadBack()
     {
         World.OpenMenu();
         Engine.Click("Settings");
@@ -119,7 +119,7 @@ public class MainMenuTests
     }
 
     [Fact]
-    public void J11_AfterAMatchMoneyCountsUpAndXPLevelsUp()
+    public void AfterAMatchMoneyCountsUpAndXPLevelsUp()
     {
         World.OpenMenu();
         H.D.level = 3;
@@ -156,7 +156,7 @@ public class MainMenuTests
     }
 
     [Fact]
-    public void J12_OfflineHidesPurchasesAndReconnectRestarts()
+    public void OfflineHidesPurchasesAndReconnectRestarts()
     {
         World.Start(1);
         GSBackend.Reachable = false;
@@ -176,7 +176,7 @@ public class MainMenuTests
     }
 
     [Fact]
-    public void J13_FreeGoldVideoBannersAndTheAdBeforePlay()
+    public void FreeGoldVideoBannersAndTheAdBeforePlay()
     {
         World.OpenMenu();
         Engine.Run(1);
@@ -204,7 +204,7 @@ public class MainMenuTests
     }
 
     [Fact]
-    public void J14_ThePushIdReachesTheServer()
+    public void ThePushIdReachesTheServer()
     {
         World.OpenMenu();
         Engine.Frame();

@@ -32,7 +32,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void J23_AssaultIsWonAtItsKillGoal()
+    public void AssaultIsWonAtItsKillGoal()
     {
         World.EnterLevel("Assault");
         int goal = int.Parse(Text("AssaultCount"));
@@ -52,7 +52,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void J23_DefendIsWonWhenItsTimerRunsOut()
+    public void DefendIsWonWhenItsTimerRunsOut()
     {
         World.EnterLevel("Defend");
         Engine.Run(5);
@@ -68,7 +68,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void J23_SupplyIsWonAfterFourCratesDelivered()
+    public void SupplyIsWonAfterFourCratesDelivered()
     {
         World.EnterLevel("Supply");
         for (int crate = 4; crate > 0; crate--)
@@ -85,7 +85,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void J23_PowerIsWonAtFullPowerAfterThreeDeliveries()
+    public void PowerIsWonAtFullPowerAfterThreeDeliveries()
     {
         World.EnterLevel("Power");
         World.WalkTo("SpecialObjects(Clone)/GasContainer");
@@ -116,7 +116,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void J23_DestroyIsWonAfterFourTargets()
+    public void DestroyIsWonAfterFourTargets()
     {
         World.EnterLevel("Destroy");
         DestroyObject target = Object.FindObjectOfType<DestroyObject>();
@@ -135,7 +135,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void J23_ArenaWavesGrowByTwo()
+    public void ArenaWavesGrowByTwo()
     {
         World.EnterLevel("Arena");
         Engine.Run(1);
@@ -158,7 +158,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void J27_StandingAtTheBarricadeRepairsIt()
+    public void StandingAtTheBarricadeRepairsIt()
     {
         World.EnterLevel("Defend");
         Obstacle barricade = Object.FindObjectOfType<Obstacle>();
@@ -182,7 +182,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void J28_MoneyAndAmmoPickups()
+    public void MoneyAndAmmoPickups()
     {
         World.EnterLevel("Defend");
         int pickupMoney = H.D.levels[0].difficulty[0].moneyPickup;
@@ -208,7 +208,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void J29_ThePrizeCrateBreaksIntoItsPrizeOnce()
+    public void ThePrizeCrateBreaksIntoItsPrizeOnce()
     {
         World.EnterLevel("Defend");
         PrizeHealth crate = Object.FindObjectOfType<PrizeHealth>();
@@ -226,7 +226,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void J30_TheAmmoStationFillsDrainsAndCloses()
+    public void TheAmmoStationFillsDrainsAndCloses()
     {
         World.EnterLevel("Defend");
         vp_PlayerInventory inventory = vp_LocalPlayer.Inventory;
@@ -254,7 +254,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void J30_ArenaWavesGiveTheStationBack()
+    public void ArenaWavesGiveTheStationBack()
     {
         World.EnterLevel("Arena");
         Reserves(1000, 1000);
@@ -273,7 +273,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void J31_GrenadesExplodeOnAZombieOrAfterFourSeconds()
+    public void GrenadesExplodeOnAZombieOrAfterFourSeconds()
     {
         World.EnterLevel("Defend");
         var near = new[] { new Vector3(0, 0, 4), new Vector3(3, 0, 8) }.Select(p => FastPoolManager.GetPool(4692).FastInstantiate(p, Quaternion.identity)).ToArray();
@@ -307,7 +307,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void J35_TheNavArrowPointsAtTheObjective()
+    public void TheNavArrowPointsAtTheObjective()
     {
         World.EnterLevel("Supply");
         Engine.Run(0.5f);

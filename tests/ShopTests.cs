@@ -7,7 +7,7 @@ using Xunit;
 public class ShopTests
 {
     [Fact]
-    public void J21_PricesFromTheStoreAndPurchasesGrantedOnlyWhenPaid()
+    public void PricesFromTheStoreAndPurchasesGrantedOnlyWhenPaid()
     {
         World.OpenMenu();
         Assert.True(World.Active("TopBar/Shop"));

@@ -9,7 +9,7 @@ public class SmallComponentTests
     [InlineData(512, 2, 2, 0)]
     [InlineData(1024, 4, 1, 8)]
     [InlineData(2048, 8, 0, 8)]
-    public void J36_DeviceSettingPicksTexturesAndAntiAliasingByMemoryAndCores(int memory, int cores, int textureLimit, int antiAliasing)
+    public void DeviceSettingPicksTexturesAndAntiAliasingByMemoryAndCores(int memory, int cores, int textureLimit, int antiAliasing)
     {
         SystemInfo.systemMemorySize = memory;
         SystemInfo.processorCount = cores;
@@ -20,7 +20,7 @@ public class SmallComponentTests
     }
 
     [Fact]
-    public void J36_LoadingIconSpins125DegreesASecond()
+    public void LoadingIconSpins125DegreesASecond()
     {
         World.Start(2);
         Transform icon = Engine.Find("LoadingIcon").transform;
@@ -29,7 +29,7 @@ public class SmallComponentTests
     }
 
     [Fact]
-    public void J36_LevelFpsCounterAndCameraLayers()
+    public void LevelFpsCounterAndCameraLayers()
     {
         World.EnterLevel("Defend");
         Time.timeScale = 0.5f;
@@ -39,7 +39,7 @@ public class SmallComponentTests
     }
 
     [Fact]
-    public void J36_FreeGoldButtonBlinksEveryOneAndAHalfSeconds()
+    public void FreeGoldButtonBlinksEveryOneAndAHalfSeconds()
     {
         World.OpenMenu();
         Assert.True(World.Active("FreeGold"));
@@ -54,7 +54,7 @@ public class SmallComponentTests
     }
 
     [Fact]
-    public void J36_FlareAlphaMovesBetweenItsLimits()
+    public void FlareAlphaMovesBetweenItsLimits()
     {
         World.OpenMenu();
         Image image = World.Get<Image>("FreeGold/Flare");

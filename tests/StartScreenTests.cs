@@ -12,7 +12,7 @@ public class StartScreenTests
     static string Info => World.Text("InfoText");
 
     [Fact]
-    public void J1_ConnectingThenConnectedEnablesPlay()
+    public void ConnectingThenConnectedEnablesPlay()
     {
         World.Start(1);
         Engine.Frame();
@@ -26,7 +26,7 @@ public class StartScreenTests
     }
 
     [Fact]
-    public void J1_BackendDownForTenSecondsGoesOfflineAndPollsBack()
+    public void BackendDownForTenSecondsGoesOfflineAndPollsBack()
     {
         GSBackendDown();
         Engine.Run(10.1f);
@@ -56,7 +56,7 @@ public class StartScreenTests
     }
 
     [Fact]
-    public void J2_NewPlayerGetsDefaultsLocallyAndOnTheServerThenTheMenu()
+    public void NewPlayerGetsDefaultsLocallyAndOnTheServerThenTheMenu()
     {
         World.Start(1);
         SignIn();
@@ -94,7 +94,7 @@ public class StartScreenTests
     }
 
     [Fact]
-    public void J2_ReturningPlayerReadsProgressAndProcessesFromTheServer()
+    public void ReturningPlayerReadsProgressAndProcessesFromTheServer()
     {
         World.Start(1);
         ReturningPlayer();
@@ -125,7 +125,7 @@ public class StartScreenTests
     }
 
     [Fact]
-    public void J2_NoInternetPlaysOfflineAndBackendDownOnlyAds()
+    public void NoInternetPlaysOfflineAndBackendDownOnlyAds()
     {
         World.Start(1);
         Engine.Run(1.6f);
@@ -149,7 +149,7 @@ public class StartScreenTests
     }
 
     [Fact]
-    public void J2_FailedSignInOrFetchFallsBackToOffline()
+    public void FailedSignInOrFetchFallsBackToOffline()
     {
         World.Start(1);
         SignIn();
@@ -186,7 +186,7 @@ public class StartScreenTests
     }
 
     [Fact]
-    public void J3_PlayOfflineDisconnectsAndOpensTheMenuOnLocalSaves()
+    public void PlayOfflineDisconnectsAndOpensTheMenuOnLocalSaves()
     {
         GSBackendDown();
         Engine.Run(10.1f);
@@ -200,7 +200,7 @@ public class StartScreenTests
     }
 
     [Fact]
-    public void J5_OneBackendManagerSurvivesSceneLoads()
+    public void OneBackendManagerSurvivesSceneLoads()
     {
         World.Start(1);
         GameSparksManager first = Object.FindObjectOfType<GameSparksManager>();
@@ -212,7 +212,7 @@ public class StartScreenTests
     }
 
     [Fact]
-    public void J6_HPlayerFillsAndPublishesTheBalance()
+    public void HPlayerFillsAndPublishesTheBalance()
     {
         World.Start(1);
         Assert.Same(Game.PlayerAsset, H.D);
@@ -226,7 +226,7 @@ public class StartScreenTests
     }
 
     [Fact]
-    public void J15_MoneyAndGoldChangeOnlyWhenTheServerAgrees()
+    public void MoneyAndGoldChangeOnlyWhenTheServerAgrees()
     {
         World.Start(1);
         SignIn();

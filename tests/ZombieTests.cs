@@ -39,7 +39,7 @@ public class ZombieTests
     static void Normal() => Engine.Click("Normal");
 
     [Fact]
-    public void J24_BatchesSpawnAtPointsAndTheCountFollows()
+    public void BatchesSpawnAtPointsAndTheCountFollows()
     {
         World.EnterLevel("Defend");
         // The first batch retries its draws of held points, so it takes a while to be placed.
@@ -80,7 +80,7 @@ public class ZombieTests
     }
 
     [Fact]
-    public void J25_EachApproachEndsInTheChase()
+    public void EachApproachEndsInTheChase()
     {
         World.EnterLevel("Defend");
         var zombies = new Dictionary<string, ZombieBehavior>();
@@ -107,7 +107,7 @@ public class ZombieTests
     }
 
     [Fact]
-    public void J25_TheObstacleIsDemolishedThenVaulted()
+    public void TheObstacleIsDemolishedThenVaulted()
     {
         World.EnterLevel("Defend");
         Transform point = Engine.Find("SpawnPositions/Obstacle").transform;
@@ -123,7 +123,7 @@ public class ZombieTests
         Engine.Run(5.5f);
         Assert.True(connected.Obstacle.IsVaultable);
         Assert.Equal(new[] { "Demolish", "Vault" }, animator.triggers.Where(t => t == "Demolish" || t == "Vault"));
-        // J27: the pieces went down one band at a time, the last as it turned vaultable.
+        // The pieces went down one band at a time, the last as it turned vaultable.
         for (int i = 1; i <= 4; i++)
             Assert.Equal(new[] { "Remove" }, Engine.Find("Barricade/Plank" + i).GetComponent<Animator>().triggers);
         Engine.Run(2.1f);
@@ -134,7 +134,7 @@ public class ZombieTests
     [Theory]
     [InlineData("Defend", 5)]
     [InlineData("Arena", 4)]
-    public void J25_AttackDamagesByLevelOrArenaWaveAndTheChaseResumes(string mission, int damage)
+    public void AttackDamagesByLevelOrArenaWaveAndTheChaseResumes(string mission, int damage)
     {
         World.EnterLevel(mission, "Day2", Normal);
         ZombieBehavior z = Spawn(new Vector3(0, 0, 4), 180, "Door", 0);
@@ -155,7 +155,7 @@ public class ZombieTests
     }
 
     [Fact]
-    public void J26_HitsByTagAndFacing()
+    public void HitsByTagAndFacing()
     {
         World.EnterLevel("Defend", "Day2", Normal);
         ZombieBehavior left = Spawn(new Vector3(-1, 0, 4), 180);
@@ -186,7 +186,7 @@ public class ZombieTests
     }
 
     [Fact]
-    public void J26_DeathsHeadshotsXPAndSounds()
+    public void DeathsHeadshotsXPAndSounds()
     {
         World.EnterLevel("Defend", "Day2", Normal);
         HDifficulty d = H.D.levels[0].difficulty[1];
@@ -240,7 +240,7 @@ public class ZombieTests
     }
 
     [Fact]
-    public void J26_DropsAtTheWrittenOdds()
+    public void DropsAtTheWrittenOdds()
     {
         World.EnterLevel("Defend", "Day2", () => Random.InitState(7));
         vp_LocalPlayer.Position = new Vector3(0, 0, -40);
@@ -259,7 +259,7 @@ public class ZombieTests
     }
 
     [Fact]
-    public void J26_TheIndicatorShowsOnlyWhileTheZombieIsOffCamera()
+    public void TheIndicatorShowsOnlyWhileTheZombieIsOffCamera()
     {
         World.EnterLevel("Defend");
         vp_LocalPlayer.Camera.SetRotation(new Vector2(0, 0));
