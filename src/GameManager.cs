@@ -119,8 +119,8 @@ public class GameManager : MonoBehaviour
         }
         // Slots 22 and 23 are the grenade and knife, found by fixed child names. They are outside
         // the H.D.weapons range.
-        WeaponsGO[22] = player.transform.GetChild(0).FindChild("26_GRENADE").gameObject;
-        WeaponsGO[23] = player.transform.GetChild(0).FindChild("27_KNIFE").gameObject;
+        WeaponsGO[22] = player.transform.GetChild(0).FindChild(H.GrenadeName).gameObject;
+        WeaponsGO[H.KnifeIndex] = player.transform.GetChild(0).FindChild(H.KnifeName).gameObject;
 
         StaticManager.instance.interfaceManager.TCKCanvas = Instantiate(__TCKCanvas);
         StaticManager.instance.interfaceManager.TCKCanvas.transform.localScale = Vector3.one;
